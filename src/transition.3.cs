@@ -349,9 +349,7 @@ public partial class transition : MonoBehaviour {
 	public void tohscasino ()
 	{
 		hicasset.hscasinocheck();
-		// Here scoreblink is set on himagicset, not on hicasset, even though the casino check runs
-		// on hicasset.
-		himagicset.scoreblink = true;
+		hicasset.scoreblink = true;
 		StartCoroutine(ToHighscorePart1());
 	}
 	public void ToHighscoreWorld ()

@@ -8,8 +8,54 @@ public partial class transition : MonoBehaviour
 {
 	internal sealed partial class RestoreScarabsSequence : GenericGenerator<WaitForSeconds>
 	{
+		internal transition Owner;
+
+		public RestoreScarabsSequence(transition self_)
+		{
+			Owner = self_;
+		}
+
+		public override IEnumerator<WaitForSeconds> GetEnumerator()
+		{
+			return new RestoreScarabsEnumerator(Owner);
+		}
+
 		internal sealed partial class RestoreScarabsEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
+			internal int Scarab1Picked;
+
+			internal int Scarab2Picked;
+
+			internal int Scarab3Picked;
+
+			internal int Scarab4Picked;
+
+			internal int Scarab5Picked;
+
+			internal int Scarab6Picked;
+
+			internal int Scarab7Picked;
+
+
+			internal int StartAlpha;
+
+			internal Color StartColor;
+
+			internal float FadeAlpha;
+
+			internal Color FadeColor;
+
+			internal int LogoStartAlpha;
+
+			internal Color LogoColor;
+
+			internal transition Owner;
+
+			public RestoreScarabsEnumerator(transition self_)
+			{
+				Owner = self_;
+			}
+
 			/// <summary>
 			/// Runs as a coroutine state machine. State 0 sets up and restores the saved pick
 			/// screen, state 2 is each later fade step, and state 1 is finished. The fade brings
@@ -57,8 +103,8 @@ public partial class transition : MonoBehaviour
 						// row.
 						Owner.feature1script.scarab1posx = 0.8f;
 						Owner.feature1script.scarab1posy = 1f;
-						Owner.feature1script.scarab1uvAnimationTileX = 5f;
-						Owner.feature1script.scarab1uvAnimationTileY = 1f;
+						Owner.feature1script.scarab1uvAnimationTileX = 5;
+						Owner.feature1script.scarab1uvAnimationTileY = 1;
 						// Size is the inverse of the tile counts: 1/5 by 1/1 gives a 0.2 by 1
 						// window into the texture.
 						Owner.feature1script.scarab1size = new Vector2(1f / Owner.feature1script.scarab1uvAnimationTileX, 1f / Owner.feature1script.scarab1uvAnimationTileY);
@@ -81,8 +127,8 @@ public partial class transition : MonoBehaviour
 						Owner.feature1script.scarab2picked = true;
 						Owner.feature1script.scarab2posx = 0.8f;
 						Owner.feature1script.scarab2posy = 1f;
-						Owner.feature1script.scarab2uvAnimationTileX = 5f;
-						Owner.feature1script.scarab2uvAnimationTileY = 1f;
+						Owner.feature1script.scarab2uvAnimationTileX = 5;
+						Owner.feature1script.scarab2uvAnimationTileY = 1;
 						Owner.feature1script.scarab2size = new Vector2(1f / Owner.feature1script.scarab2uvAnimationTileX, 1f / Owner.feature1script.scarab2uvAnimationTileY);
 						Owner.feature1script.scarab2offset = new Vector2(Owner.feature1script.scarab2posx, Owner.feature1script.scarab2posy);
 						Owner.feature1script.scarab2.renderer.material.SetTextureOffset("_MainTex", Owner.feature1script.scarab2offset);
@@ -102,8 +148,8 @@ public partial class transition : MonoBehaviour
 						Owner.feature1script.scarab3picked = true;
 						Owner.feature1script.scarab3posx = 0.8f;
 						Owner.feature1script.scarab3posy = 1f;
-						Owner.feature1script.scarab3uvAnimationTileX = 5f;
-						Owner.feature1script.scarab3uvAnimationTileY = 1f;
+						Owner.feature1script.scarab3uvAnimationTileX = 5;
+						Owner.feature1script.scarab3uvAnimationTileY = 1;
 						Owner.feature1script.scarab3size = new Vector2(1f / Owner.feature1script.scarab3uvAnimationTileX, 1f / Owner.feature1script.scarab3uvAnimationTileY);
 						Owner.feature1script.scarab3offset = new Vector2(Owner.feature1script.scarab3posx, Owner.feature1script.scarab3posy);
 						Owner.feature1script.scarab3.renderer.material.SetTextureOffset("_MainTex", Owner.feature1script.scarab3offset);
@@ -123,8 +169,8 @@ public partial class transition : MonoBehaviour
 						Owner.feature1script.scarab4picked = true;
 						Owner.feature1script.scarab4posx = 0.8f;
 						Owner.feature1script.scarab4posy = 1f;
-						Owner.feature1script.scarab4uvAnimationTileX = 5f;
-						Owner.feature1script.scarab4uvAnimationTileY = 1f;
+						Owner.feature1script.scarab4uvAnimationTileX = 5;
+						Owner.feature1script.scarab4uvAnimationTileY = 1;
 						Owner.feature1script.scarab4size = new Vector2(1f / Owner.feature1script.scarab4uvAnimationTileX, 1f / Owner.feature1script.scarab4uvAnimationTileY);
 						Owner.feature1script.scarab4offset = new Vector2(Owner.feature1script.scarab4posx, Owner.feature1script.scarab4posy);
 						Owner.feature1script.scarab4.renderer.material.SetTextureOffset("_MainTex", Owner.feature1script.scarab4offset);
@@ -144,8 +190,8 @@ public partial class transition : MonoBehaviour
 						Owner.feature1script.scarab5picked = true;
 						Owner.feature1script.scarab5posx = 0.8f;
 						Owner.feature1script.scarab5posy = 1f;
-						Owner.feature1script.scarab5uvAnimationTileX = 5f;
-						Owner.feature1script.scarab5uvAnimationTileY = 1f;
+						Owner.feature1script.scarab5uvAnimationTileX = 5;
+						Owner.feature1script.scarab5uvAnimationTileY = 1;
 						Owner.feature1script.scarab5size = new Vector2(1f / Owner.feature1script.scarab5uvAnimationTileX, 1f / Owner.feature1script.scarab5uvAnimationTileY);
 						Owner.feature1script.scarab5offset = new Vector2(Owner.feature1script.scarab5posx, Owner.feature1script.scarab5posy);
 						Owner.feature1script.scarab5.renderer.material.SetTextureOffset("_MainTex", Owner.feature1script.scarab5offset);
@@ -165,8 +211,8 @@ public partial class transition : MonoBehaviour
 						Owner.feature1script.scarab6picked = true;
 						Owner.feature1script.scarab6posx = 0.8f;
 						Owner.feature1script.scarab6posy = 1f;
-						Owner.feature1script.scarab6uvAnimationTileX = 5f;
-						Owner.feature1script.scarab6uvAnimationTileY = 1f;
+						Owner.feature1script.scarab6uvAnimationTileX = 5;
+						Owner.feature1script.scarab6uvAnimationTileY = 1;
 						Owner.feature1script.scarab6size = new Vector2(1f / Owner.feature1script.scarab6uvAnimationTileX, 1f / Owner.feature1script.scarab6uvAnimationTileY);
 						Owner.feature1script.scarab6offset = new Vector2(Owner.feature1script.scarab6posx, Owner.feature1script.scarab6posy);
 						Owner.feature1script.scarab6.renderer.material.SetTextureOffset("_MainTex", Owner.feature1script.scarab6offset);
@@ -186,8 +232,8 @@ public partial class transition : MonoBehaviour
 						Owner.feature1script.scarab7picked = true;
 						Owner.feature1script.scarab7posx = 0.8f;
 						Owner.feature1script.scarab7posy = 1f;
-						Owner.feature1script.scarab7uvAnimationTileX = 5f;
-						Owner.feature1script.scarab7uvAnimationTileY = 1f;
+						Owner.feature1script.scarab7uvAnimationTileX = 5;
+						Owner.feature1script.scarab7uvAnimationTileY = 1;
 						Owner.feature1script.scarab7size = new Vector2(1f / Owner.feature1script.scarab7uvAnimationTileX, 1f / Owner.feature1script.scarab7uvAnimationTileY);
 						Owner.feature1script.scarab7offset = new Vector2(Owner.feature1script.scarab7posx, Owner.feature1script.scarab7posy);
 						Owner.feature1script.scarab7.renderer.material.SetTextureOffset("_MainTex", Owner.feature1script.scarab7offset);

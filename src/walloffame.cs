@@ -317,8 +317,9 @@ public class walloffame : MonoBehaviour
 	{
 		if (Input.touchCount > 0)
 		{
-			// Only a moving first finger rotates the display. Began, stationary and ended touches
-			// leave spinangle as it was.
+			// A moving first finger rotates the display. When the dragging finger lifts, dodumb
+			// brakes the spin it leaves; began and stationary touches leave spinangle as it was.
+			if (Input.GetTouch(0).phase == TouchPhase.Ended && touched) StartCoroutine(dodumb());
 			if (Input.GetTouch(0).phase == TouchPhase.Moved)
 			{
 				touched = true;
