@@ -83,7 +83,10 @@ options: --seed N (random numbers), --scores URL (score server)";
 		GameObject overlay = Object.FindObjectOfType<transition>().transbg;
 		Console.WriteLine("level " + GameInit.level + ", mode " + GameInit.gamemode + ", credit " + GameInit.credit + ", games " + GameInit.gamesleft + ", free games " + GameInit.freegames);
 		Console.WriteLine("cameras on: " + string.Join(" ", Object.FindObjectsOfType<Camera>().Where(c => c.enabled).Select(c => c.name)));
-		Console.WriteLine("overlay alpha: " + overlay.renderer.sharedMaterial.color.a.ToString("0.##", CultureInfo.InvariantCulture));
+		Console.WriteLine("overlay alpha: " + (Math.Round(overlay.renderer.sharedMaterial.color.a, 2) + 0.0).ToString(CultureInfo.InvariantCulture));
+		Console.WriteLine("wall of fame turned: " + Object.FindObjectOfType<walloffame>().center.transform.eulerAngles.y.ToString("0.#", CultureInfo.InvariantCulture) + " degrees");
+		guibasegame reels = Object.FindObjectOfType<guibasegame>();
+		Console.WriteLine("reels: " + string.Join(" ", new[] { reels.w1p1, reels.w1p2, reels.w1p3, reels.w2p1, reels.w2p2, reels.w2p3, reels.w3p1 }.Select(p => p.name + "=" + p.renderer.sharedMaterial?.name.Replace("GameInit.", ""))));
 		Console.WriteLine("on screen: " + string.Join("; ", PlayerLoop.controls.Where(c => c.onscreen)));
 		foreach (TextMesh text in Object.FindObjectsOfType<TextMesh>().Where(t => t.text != ""))
 			Console.WriteLine("  " + text.name + " \"" + text.text.Replace("\n", " ") + "\" alpha " + text.renderer.sharedMaterial.color.a.ToString("0.##", CultureInfo.InvariantCulture));

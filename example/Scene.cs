@@ -40,7 +40,8 @@ public static class Scene
 			string[] words = t.Name.Substring(5).Split("Piece");
 			int reel = Array.IndexOf(numbers, words[0]) + 1, piece = Array.IndexOf(numbers, words[1]) + 1;
 			MonoBehaviour script = Add(t, "w" + reel + "p" + piece);
-			Clickable(script.gameObject, new Rect(150 + (reel - 1) * 150, 500 - piece * 100, 140, 95));
+			if (piece <= 3) Clickable(script.gameObject, new Rect(150 + (reel - 1) * 150, 500 - piece * 100, 140, 95));
+			else script.gameObject.AddComponent<Renderer>();
 			Set(script, "PieceObject", script.gameObject);
 			Set(script, "symbolpick", script.gameObject);
 			Set(script, "maincamera", init.maincamera);
@@ -60,7 +61,7 @@ public static class Scene
 			Set(Object.FindObjectOfType<transition>(), "scrscab" + nr, scarab);
 		}
 		submit submitter = Object.FindObjectOfType<submit>();
-		submitter.buttonsub = Clickable(new GameObject("submit"), new Rect(680, 50, 110, 60));
+		submitter.buttonsub = Clickable(submitter.gameObject, new Rect(680, 50, 110, 60));
 		submitter.submitcam = init.globscorecam;
 		Object.FindObjectOfType<walloffame>().highscoreUrl = scoreurl;
 		Object.FindObjectOfType<globalhighscore>().highscoreUrl = scoreurl;

@@ -108,8 +108,9 @@ public class GameInit : MonoBehaviour
 	public Material symbscatterbasegMaterial;
 	public Material symbscatterfreegMaterial;
 
-	public int buttbigx = 128;
-	public int buttbigy = 64;
+	// The big buttons are twice as wide as high; the pick screen's leave panel fits two side by side.
+	public int buttbigx = 76;
+	public int buttbigy = 38;
 	// 1 while a spin runs, so Play is not taken twice.
 	public int gamerun = 0;
 	public TextMesh GuiGamesleft;

@@ -62,7 +62,8 @@ public partial class transition : MonoBehaviour
 		startColor.a = 0;
 		transbg.renderer.material.color = startColor;
 		// This uses the same 0.05 per 0.04 s fade-in as featuretomain. The score camera turns off
-		// and hightobasep2 starts only on the step that crosses 1.
+		// and hightobasep2 starts on the step that crosses 1, and this fade ends there, since
+		// hightobasep2 fades the same overlay.
 		for (;transbg.renderer.material.color.a < 1;) {
 			float nextAlpha = transbg.renderer.material.color.a + 0.05f;
 			Color stepColor = transbg.renderer.material.color;
@@ -71,6 +72,7 @@ public partial class transition : MonoBehaviour
 			if (!(transbg.renderer.material.color.a <= 1)) {
 				initscript.globscorecam.enabled = false;
 				StartCoroutine_Auto (hightobasep2 ());
+				yield break;
 			}
 			yield return new WaitForSeconds (0.04f);
 		}

@@ -1,0 +1,143 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using UnityEngine;
+using Xunit;
+
+public class ScoreTests
+{
+	static float WallAngle()
+	{
+		return Play.Get<walloffame>().center.transform.eulerAngles.y;
+	}
+
+	static void WallOfFame(string scoreurl = "http://127.0.0.1:9/")
+	{
+		Play.Start(scoreurl: scoreurl);
+		Play.Wait(4);
+		Play.Press("Wall of Fame");
+		Play.Wait(4);
+	}
+
+	[Fact]
+	public void CasinoRoundEndPutsTheCreditInTheTableBlinking()
+	{
+		Play.Round("Casino", name: "Cleo");
+		Play.Spins(15);
+		Play.Wait(3);
+		highcasino table = Play.Get<highcasino>();
+		Assert.Equal(("Cleo", "100", 1), (table.caspos1name.text, table.caspos1val.text, GameInit.casp1sessnr));
+		Assert.Equal(1, GameInit.caslevel);
+		var seen = new HashSet<float>();
+		for (int i = 0; i < 75; i++)
+		{
+			PlayerLoop.Frame();
+			seen.Add(Play.Alpha(table.caspos1val));
+		}
+		Assert.Equal(new HashSet<float> { 0, 1 }, seen);
+		Play.Press("Main");
+		Play.Wait(4);
+		Assert.Equal(1, GameInit.level);
+		Assert.True(Play.OnScreen("Casino"));
+	}
+
+	[Fact]
+	public void WallOfFameMarksTheSessionAndLoadsTheWorldList()
+	{
+		using var server = new ScoreServer.Server();
+		new HttpClient().PostAsync(server.url, new FormUrlEncodedContent(new Dictionary<string, string> { ["name"] = "Zed", ["score"] = "500" })).Wait();
+		Play.Round("Casino", name: "Cleo", scoreurl: server.url);
+		Play.Spins(15);
+		Play.Wait(3);
+		Play.Press("Main");
+		Play.Wait(4);
+		Play.Press("Wall of Fame");
+		Play.Wait(4);
+		walloffame wall = Play.Get<walloffame>();
+		Assert.Equal("Cleo", wall.caspos1name.text);
+		Assert.Same(wall.actualmat, wall.caspos1name.renderer.sharedMaterial);
+		Assert.Same(wall.standartmat, wall.caspos2name.renderer.sharedMaterial);
+		Assert.Equal("High Score Loaded", wall.worldinfotext.text);
+		Assert.Equal(("Zed", "500", "-"), (wall.worldpos1name.text, wall.worldpos1val.text, wall.worldpos2name.text));
+	}
+
+	[Fact]
+	public void WallOfFameWithoutTheServerShowsTheError()
+	{
+		WallOfFame();
+		Assert.Equal("Error getting High Score:", Play.Get<walloffame>().worldinfotext.text);
+	}
+
+	[Fact]
+	public void DragTurnsTheWallAndTheBrakeBringsItToRest()
+	{
+		WallOfFame();
+		float rest = WallAngle();
+		PlayerLoop.Drag(100);
+		PlayerLoop.Frame();
+		float dragged = WallAngle();
+		Assert.NotEqual(rest, dragged);
+		PlayerLoop.Frame();
+		Play.Wait(0.1);
+		Assert.NotEqual(dragged, WallAngle());
+		Play.Wait(2);
+		float braked = WallAngle();
+		Play.Wait(1);
+		Assert.Equal(braked, WallAngle());
+		Assert.False(Play.Get<walloffame>().touched);
+	}
+
+	[Fact]
+	public void LeaveReturnsToTheMenu()
+	{
+		WallOfFame();
+		Play.Press("Leave");
+		Play.Wait(4);
+		Assert.Equal(1, GameInit.level);
+		Assert.True(Play.Get<GameInit>().maincamera.enabled && !Play.Get<GameInit>().wofcam.enabled);
+		Assert.True(Play.OnScreen("Quick"));
+	}
+
+	[Fact]
+	public void WorldRoundSubmitsOnceAndLeadsToANewRound()
+	{
+		using var server = new ScoreServer.Server();
+		Play.Round("World", seed: 5, name: "Wanda", scoreurl: server.url);
+		Play.Spins(15);
+		Play.Wait(3);
+		globalhighscore world = Play.Get<globalhighscore>();
+		Assert.True(Play.Get<GameInit>().globscorecam.enabled);
+		Assert.Equal("Wanda: 100", world.playerscore.text);
+		GameObject submit = Play.Get<submit>().buttonsub;
+		PlayerLoop.Click(submit);
+		Play.Wait(0.5);
+		Assert.Equal(("Wanda", "100", 100), (world.worldpos1name.text, world.worldpos1val.text, GameInit.worldpos1val));
+		PlayerLoop.Click(submit);
+		Play.Wait(0.5);
+		Assert.Equal("Wanda,100,-,0,-,0,-,0,-,0", new WWW(server.url).text);
+		Play.Press("Again");
+		Play.Wait(4);
+		Assert.Equal((2, 15), (GameInit.level, GameInit.gamesleft));
+		Assert.True(Play.OnScreen("Play"));
+	}
+
+	[Fact]
+	public void CasinoTableRanksTiesAboveKeepsLowScoresOutAndMovesSessions()
+	{
+		Play.Start();
+		highcasino table = Play.Get<highcasino>();
+		(GameInit.caspos1name, GameInit.caspos1val, GameInit.casp1sessnr) = ("A", 500, 1);
+		(GameInit.caspos2name, GameInit.caspos2val, GameInit.casp2sessnr) = ("B", 400, 2);
+		(GameInit.caspos3name, GameInit.caspos3val, GameInit.casp3sessnr) = ("C", 300, 3);
+		(GameInit.caspos4name, GameInit.caspos4val, GameInit.casp4sessnr) = ("D", 200, 4);
+		(GameInit.caspos5name, GameInit.caspos5val, GameInit.casp5sessnr) = ("E", 100, 5);
+		(GameInit.playername, GameInit.cassessionnr, GameInit.credit) = ("New", 9, 300);
+		table.hscasinocheck();
+		Assert.Equal(("New", 300, 9), (GameInit.caspos3name, GameInit.caspos3val, GameInit.casp3sessnr));
+		Assert.Equal(("C", 300, 3), (GameInit.caspos4name, GameInit.caspos4val, GameInit.casp4sessnr));
+		Assert.Equal(("D", 200, 4), (GameInit.caspos5name, GameInit.caspos5val, GameInit.casp5sessnr));
+		GameInit.credit = 150;
+		table.hscasinocheck();
+		Assert.Equal(("D", 200, 4), (GameInit.caspos5name, GameInit.caspos5val, GameInit.casp5sessnr));
+		Assert.Equal("D", table.caspos5name.text);
+	}
+}
