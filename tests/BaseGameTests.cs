@@ -4,17 +4,6 @@ using Xunit;
 
 public class BaseGameTests
 {
-	static HashSet<float> AlphasOver(Component text, double seconds)
-	{
-		var seen = new HashSet<float>();
-		for (int i = 0; i * PlayerLoop.step < seconds; i++)
-		{
-			PlayerLoop.Frame();
-			seen.Add(Play.Alpha(text));
-		}
-		return seen;
-	}
-
 	// Seed 12 lands three scatters on the first spin.
 	static pickscreen PickScreen(string mode = "Quick")
 	{
@@ -33,7 +22,7 @@ public class BaseGameTests
 		highquick table = Play.Get<highquick>();
 		Assert.True(Play.Get<GameInit>().hscam.enabled);
 		Assert.Equal(("Bob", "100"), (table.quickpos1name.text, table.quickpos1val.text));
-		Assert.Equal(new HashSet<float> { 0, 1 }, AlphasOver(table.quickpos1name, 1.5));
+		Assert.Equal(new HashSet<float> { 0, 1 }, Play.AlphasOver(table.quickpos1name, 1.5));
 		Play.Press("Again");
 		Play.Wait(4);
 		Assert.Equal((2, 15), (GameInit.level, GameInit.gamesleft));
@@ -77,7 +66,7 @@ public class BaseGameTests
 		Play.Wait(2);
 		Assert.True(picks.scarab7picked);
 		Assert.Equal("Ann, you win " + won + " Free Games!!!", picks.textspeech.text);
-		Assert.Equal(new HashSet<float> { 0, 1 }, AlphasOver(picks.textspeech, 2.5));
+		Assert.Equal(new HashSet<float> { 0, 1 }, Play.AlphasOver(picks.textspeech, 2.5));
 		Play.Wait(4);
 		Assert.Equal((4, won), (GameInit.level, GameInit.freegames));
 		Assert.True(Play.OnScreen("Play"));

@@ -40,10 +40,7 @@ public class MenuTests
 	[Fact]
 	public void WallOfFameButtonShowsTheWall()
 	{
-		Play.Start();
-		Play.Wait(4);
-		Play.Press("Wall of Fame");
-		Play.Wait(4);
+		Play.WallOfFame();
 		Assert.Equal(5, GameInit.level);
 		Assert.True(Play.Get<GameInit>().wofcam.enabled && !Play.Get<GameInit>().maincamera.enabled);
 		Assert.True(Play.OnScreen("Leave"));

@@ -85,8 +85,23 @@ static class Play
 		return Object.FindObjectOfType<T>();
 	}
 
-	public static float Alpha(Component c)
+	// The alphas a text mesh shows over that many seconds.
+	public static HashSet<float> AlphasOver(Component text, double seconds)
 	{
-		return c.renderer.sharedMaterial.color.a;
+		var seen = new HashSet<float>();
+		for (int i = 0; i * PlayerLoop.step < seconds; i++)
+		{
+			PlayerLoop.Frame();
+			seen.Add(text.renderer.sharedMaterial.color.a);
+		}
+		return seen;
+	}
+
+	public static void WallOfFame(string scoreurl = "http://127.0.0.1:9/")
+	{
+		Start(scoreurl: scoreurl);
+		Wait(4);
+		Press("Wall of Fame");
+		Wait(4);
 	}
 }

@@ -10,14 +10,6 @@ public class ScoreTests
 		return Play.Get<walloffame>().center.transform.eulerAngles.y;
 	}
 
-	static void WallOfFame(string scoreurl = "http://127.0.0.1:9/")
-	{
-		Play.Start(scoreurl: scoreurl);
-		Play.Wait(4);
-		Play.Press("Wall of Fame");
-		Play.Wait(4);
-	}
-
 	[Fact]
 	public void CasinoRoundEndPutsTheCreditInTheTableBlinking()
 	{
@@ -27,13 +19,7 @@ public class ScoreTests
 		highcasino table = Play.Get<highcasino>();
 		Assert.Equal(("Cleo", "100", 1), (table.caspos1name.text, table.caspos1val.text, GameInit.casp1sessnr));
 		Assert.Equal(1, GameInit.caslevel);
-		var seen = new HashSet<float>();
-		for (int i = 0; i < 75; i++)
-		{
-			PlayerLoop.Frame();
-			seen.Add(Play.Alpha(table.caspos1val));
-		}
-		Assert.Equal(new HashSet<float> { 0, 1 }, seen);
+		Assert.Equal(new HashSet<float> { 0, 1 }, Play.AlphasOver(table.caspos1val, 1.5));
 		Play.Press("Main");
 		Play.Wait(4);
 		Assert.Equal(1, GameInit.level);
@@ -63,14 +49,14 @@ public class ScoreTests
 	[Fact]
 	public void WallOfFameWithoutTheServerShowsTheError()
 	{
-		WallOfFame();
+		Play.WallOfFame();
 		Assert.Equal("Error getting High Score:", Play.Get<walloffame>().worldinfotext.text);
 	}
 
 	[Fact]
 	public void DragTurnsTheWallAndTheBrakeBringsItToRest()
 	{
-		WallOfFame();
+		Play.WallOfFame();
 		float rest = WallAngle();
 		PlayerLoop.Drag(100);
 		PlayerLoop.Frame();
@@ -89,7 +75,7 @@ public class ScoreTests
 	[Fact]
 	public void LeaveReturnsToTheMenu()
 	{
-		WallOfFame();
+		Play.WallOfFame();
 		Play.Press("Leave");
 		Play.Wait(4);
 		Assert.Equal(1, GameInit.level);
