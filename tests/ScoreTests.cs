@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
@@ -30,7 +29,10 @@ public class ScoreTests
 	public void WallOfFameMarksTheSessionAndLoadsTheWorldList()
 	{
 		using var server = new ScoreServer.Server();
-		new HttpClient().PostAsync(server.url, new FormUrlEncodedContent(new Dictionary<string, string> { ["name"] = "Zed", ["score"] = "500" })).Wait();
+		var form = new WWWForm();
+		form.AddField("name", "Zed");
+		form.AddField("score", 500);
+		Assert.Null(new WWW(server.url, form).error);
 		Play.Round("Casino", name: "Cleo", scoreurl: server.url);
 		Play.Spins(15);
 		Play.Wait(3);
