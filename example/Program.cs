@@ -14,7 +14,7 @@ public static class Program
   click NAME     click the object (scarab1..scarab7, w1p1..w3p1, submit)
   hover NAME     move the pointer onto the object
   drag DX        drag a finger DX pixels across the screen, then lift it
-  type TEXT      type TEXT into the text field on screen
+  type TEXT      put TEXT in the text field on screen (the name entry)
   show           the game's state, the buttons on screen and the text meshes that hold text
   help           this list
   quit           save and leave

@@ -58,30 +58,43 @@ public class highcasino : MonoBehaviour {
 
 	/// <summary>
 	/// Puts GameInit.credit with the player's name and session in the table; a tie ranks above the
-	/// old row, and a credit below the fifth row changes nothing. Returns the row, or 0.
+	/// old row, and a credit below the fifth row is not placed. The running session keeps one row:
+	/// the row it got when it was left before is taken out first. Returns the row, or 0.
 	/// </summary>
 	int place() {
 		string[] names = {GameInit.caspos1name, GameInit.caspos2name, GameInit.caspos3name, GameInit.caspos4name, GameInit.caspos5name};
 		int[] vals = {GameInit.caspos1val, GameInit.caspos2val, GameInit.caspos3val, GameInit.caspos4val, GameInit.caspos5val};
 		int[] sessnrs = {GameInit.casp1sessnr, GameInit.casp2sessnr, GameInit.casp3sessnr, GameInit.casp4sessnr, GameInit.casp5sessnr};
+		int own = System.Array.IndexOf(sessnrs, GameInit.cassessionnr);
+		if (own >= 0) {
+			for (int i = own; i < 4; i++) {
+				names[i] = names[i + 1];
+				vals[i] = vals[i + 1];
+				sessnrs[i] = sessnrs[i + 1];
+			}
+			names[4] = "";
+			vals[4] = 0;
+			sessnrs[4] = 0;
+		}
 		int row = 0;
 		while (row < 5 && GameInit.credit < vals[row]) row++;
-		if (row == 5) return 0;
-		// Shift from the bottom up, so each row is copied before it is overwritten.
-		for (int i = 4; i > row; i--) {
-			names[i] = names[i - 1];
-			vals[i] = vals[i - 1];
-			sessnrs[i] = sessnrs[i - 1];
+		if (row < 5) {
+			// Shift from the bottom up, so each row is copied before it is overwritten.
+			for (int i = 4; i > row; i--) {
+				names[i] = names[i - 1];
+				vals[i] = vals[i - 1];
+				sessnrs[i] = sessnrs[i - 1];
+			}
+			names[row] = GameInit.playername;
+			vals[row] = GameInit.credit;
+			sessnrs[row] = GameInit.cassessionnr;
 		}
-		names[row] = GameInit.playername;
-		vals[row] = GameInit.credit;
-		sessnrs[row] = GameInit.cassessionnr;
 		GameInit.caspos1name = names[0]; GameInit.caspos1val = vals[0]; GameInit.casp1sessnr = sessnrs[0];
 		GameInit.caspos2name = names[1]; GameInit.caspos2val = vals[1]; GameInit.casp2sessnr = sessnrs[1];
 		GameInit.caspos3name = names[2]; GameInit.caspos3val = vals[2]; GameInit.casp3sessnr = sessnrs[2];
 		GameInit.caspos4name = names[3]; GameInit.caspos4val = vals[3]; GameInit.casp4sessnr = sessnrs[3];
 		GameInit.caspos5name = names[4]; GameInit.caspos5val = vals[4]; GameInit.casp5sessnr = sessnrs[4];
-		return row + 1;
+		return row < 5 ? row + 1 : 0;
 	}
 
 	/// <summary>

@@ -109,7 +109,7 @@ public class ScoreTests
 	}
 
 	[Fact]
-	public void CasinoTableRanksTiesAboveKeepsLowScoresOutAndMovesSessions()
+	public void CasinoTableRanksTiesAboveKeepsLowScoresOutAndMovesSessionRows()
 	{
 		Play.Start();
 		highcasino table = Play.Get<highcasino>();
@@ -123,9 +123,15 @@ public class ScoreTests
 		Assert.Equal(("New", 300, 9), (GameInit.caspos3name, GameInit.caspos3val, GameInit.casp3sessnr));
 		Assert.Equal(("C", 300, 3), (GameInit.caspos4name, GameInit.caspos4val, GameInit.casp4sessnr));
 		Assert.Equal(("D", 200, 4), (GameInit.caspos5name, GameInit.caspos5val, GameInit.casp5sessnr));
+		GameInit.cassessionnr = 10;
 		GameInit.credit = 150;
 		table.hscasinocheck();
 		Assert.Equal(("D", 200, 4), (GameInit.caspos5name, GameInit.caspos5val, GameInit.casp5sessnr));
 		Assert.Equal("D", table.caspos5name.text);
+		// Session 9 was left at 300 and ends at 450: its one row moves up.
+		(GameInit.cassessionnr, GameInit.credit) = (9, 450);
+		table.hscasinocheck();
+		Assert.Equal(("New", 450, 9), (GameInit.caspos2name, GameInit.caspos2val, GameInit.casp2sessnr));
+		Assert.Equal(("B", "C", "D"), (GameInit.caspos3name, GameInit.caspos4name, GameInit.caspos5name));
 	}
 }

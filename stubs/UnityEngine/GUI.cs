@@ -54,11 +54,6 @@ namespace UnityEngine
 			return control.label;
 		}
 
-		public static void Label(Rect position, string text)
-		{
-			Place("label", position, text);
-		}
-
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect)
 		{
 		}

@@ -38,10 +38,6 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -186,7 +182,6 @@ namespace UnityEngine
 		Material current;
 		bool owned;
 
-		public bool enabled { get; set; } = true;
 		public Material sharedMaterial { get { return current; } set { current = value; owned = false; } }
 
 		public Material material

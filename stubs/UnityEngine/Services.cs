@@ -113,7 +113,6 @@ namespace UnityEngine
 			request = Task.Run(() => client.PostAsync(url, new FormUrlEncodedContent(form.fields)));
 		}
 
-		public bool isDone { get { return finished || request.IsCompleted; } }
 		public string text { get { Finish(); return body; } }
 		public string error { get { Finish(); return failure; } }
 

@@ -14,10 +14,6 @@ namespace UnityEngine
 			this.r = r; this.g = g; this.b = b; this.a = a;
 		}
 
-		public Color(float r, float g, float b) : this(r, g, b, 1)
-		{
-		}
-
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 	}
 
@@ -121,11 +117,6 @@ namespace UnityEngine
 		{
 			return offsets.TryGetValue(propertyName, out Vector2 offset) ? offset : new Vector2(0, 0);
 		}
-
-		public Vector2 GetTextureScale(string propertyName)
-		{
-			return scales.TryGetValue(propertyName, out Vector2 scale) ? scale : new Vector2(1, 1);
-		}
 	}
 
 	public class Texture : Object
@@ -134,11 +125,8 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public readonly int width, height;
-
 		public Texture2D(int width, int height)
 		{
-			this.width = width; this.height = height;
 		}
 	}
 
