@@ -19,6 +19,12 @@ public class ScoreTests
 		Assert.Equal(("Cleo", "100", 1), (table.caspos1name.text, table.caspos1val.text, GameInit.casp1sessnr));
 		Assert.Equal(1, GameInit.caslevel);
 		Assert.Equal(new HashSet<float> { 0, 1 }, Play.AlphasOver(table.caspos1val, 1.5));
+		// Again stops the blink; the next round's row blinks in its turn.
+		Play.Press("Again");
+		Play.Wait(4);
+		Play.Spins(15);
+		Play.Wait(3);
+		Assert.Equal(new HashSet<float> { 0, 1 }, Play.AlphasOver(table.caspos1val, 1.5));
 		Play.Press("Main");
 		Play.Wait(4);
 		Assert.Equal(1, GameInit.level);
