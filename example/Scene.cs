@@ -32,7 +32,9 @@ public static class Scene
 			cam.enabled = f.Name == "maincamera" || f.Name == "transitioncam";
 			f.SetValue(init, cam);
 		}
-		Object.FindObjectOfType<transition>().gameObject.AddComponent<AudioSource>();
+		transition transscript = Object.FindObjectOfType<transition>();
+		guibasegame reels = Object.FindObjectOfType<guibasegame>();
+		transscript.gameObject.AddComponent<AudioSource>();
 
 		// The thirteen reel pieces; p1 to p3 of each reel can be clicked in magic pick mode.
 		foreach (Type t in scripts.Where(t => t.Name.StartsWith("World")))
@@ -45,7 +47,7 @@ public static class Scene
 			Set(script, "PieceObject", script.gameObject);
 			Set(script, "symbolpick", script.gameObject);
 			Set(script, "maincamera", init.maincamera);
-			Set(Object.FindObjectOfType<guibasegame>(), script.name, script.gameObject);
+			Set(reels, script.name, script.gameObject);
 		}
 		// Seven scarabs; each scarabpick shares its scarab object with pickscreen.
 		pickscreen picks = Object.FindObjectOfType<pickscreen>();
@@ -58,7 +60,7 @@ public static class Scene
 			scarab.featurecam = init.featurecam;
 			Set(picks, "scarab" + nr, scarab.gameObject);
 			Set(picks, "scarabpickscr" + nr, scarab);
-			Set(Object.FindObjectOfType<transition>(), "scrscab" + nr, scarab);
+			Set(transscript, "scrscab" + nr, scarab);
 		}
 		submit submitter = Object.FindObjectOfType<submit>();
 		submitter.buttonsub = Clickable(submitter.gameObject, new Rect(680, 50, 110, 60));
@@ -66,7 +68,6 @@ public static class Scene
 		Object.FindObjectOfType<walloffame>().highscoreUrl = scoreurl;
 		Object.FindObjectOfType<globalhighscore>().highscoreUrl = scoreurl;
 
-		transition transscript = Object.FindObjectOfType<transition>();
 		init.GuiGamesleft = transscript.gameleft = (TextMesh)Placeholder(typeof(transition).GetField("gameleft"), "transition.gameleft");
 		foreach (MonoBehaviour script in Object.FindObjectsOfType<MonoBehaviour>())
 			foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -98,7 +99,6 @@ public static class Scene
 	{
 		Type t = f.FieldType;
 		if (t.IsSubclassOf(typeof(MonoBehaviour))) return Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(t.IsInstanceOfType);
-		if (t == typeof(Camera)) return Object.FindObjectOfType<GameInit>().GetType().GetField(f.Name)?.GetValue(Object.FindObjectOfType<GameInit>());
 		if (t == typeof(GameObject) || t == typeof(TextMesh))
 		{
 			var go = new GameObject(name);

@@ -49,11 +49,11 @@ public GameObject w3p1;
 public IEnumerator setslot()
 {
  GameObject[] pieces = {w1p1,w1p2,w1p3,w1p4,w1p5,w1p6,w2p1,w2p2,w2p3,w2p4,w2p5,w2p6,w3p1};
+ Material[] symbols = {initscript.symb0spriteMaterial,initscript.symb1spriteMaterial,initscript.symb2spriteMaterial,
+  initscript.symb3spriteMaterial,initscript.symb4spriteMaterial,initscript.symb5spriteMaterial,initscript.symb6spriteMaterial,
+  initscript.symb7spriteMaterial,initscript.symb8spriteMaterial,initscript.symbwildspriteMaterial,initscript.symbscatterspriteMaterial};
  for (int turn = 0; turn < 15; turn++)
  {
-  Material[] symbols = {initscript.symb0spriteMaterial,initscript.symb1spriteMaterial,initscript.symb2spriteMaterial,
-   initscript.symb3spriteMaterial,initscript.symb4spriteMaterial,initscript.symb5spriteMaterial,initscript.symb6spriteMaterial,
-   initscript.symb7spriteMaterial,initscript.symb8spriteMaterial,initscript.symbwildspriteMaterial,initscript.symbscatterspriteMaterial};
   foreach (GameObject piece in pieces) piece.renderer.material = symbols[Random.Range(0,symbols.Length)];
   yield return null;
  }
