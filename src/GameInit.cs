@@ -114,4 +114,37 @@ public class GameInit : MonoBehaviour
 	// 1 while a spin runs, so Play is not taken twice.
 	public int gamerun = 0;
 	public TextMesh GuiGamesleft;
+
+	// The tables savevals writes come back once per run, when the game starts; a scene reload keeps
+	// the running values. As in maintowof, a key is read only when it is present.
+	public void Start()
+	{
+		if (init_mainmenue.firststart != 0) return;
+		load("savquickpos1name", ref quickpos1name); load("savquickpos1val", ref quickpos1val);
+		load("savquickpos2name", ref quickpos2name); load("savquickpos2val", ref quickpos2val);
+		load("savquickpos3name", ref quickpos3name); load("savquickpos3val", ref quickpos3val);
+		load("savquickpos4name", ref quickpos4name); load("savquickpos4val", ref quickpos4val);
+		load("savquickpos5name", ref quickpos5name); load("savquickpos5val", ref quickpos5val);
+		load("savmagicpos1name", ref magicpos1name); load("savmagicpos1val", ref magicpos1val);
+		load("savmagicpos2name", ref magicpos2name); load("savmagicpos2val", ref magicpos2val);
+		load("savmagicpos3name", ref magicpos3name); load("savmagicpos3val", ref magicpos3val);
+		load("savmagicpos4name", ref magicpos4name); load("savmagicpos4val", ref magicpos4val);
+		load("savmagicpos5name", ref magicpos5name); load("savmagicpos5val", ref magicpos5val);
+		load("savcaspos1name", ref caspos1name); load("savcaspos1val", ref caspos1val); load("savcaspos1sessnr", ref casp1sessnr);
+		load("savcaspos2name", ref caspos2name); load("savcaspos2val", ref caspos2val); load("savcaspos2sessnr", ref casp2sessnr);
+		load("savcaspos3name", ref caspos3name); load("savcaspos3val", ref caspos3val); load("savcaspos3sessnr", ref casp3sessnr);
+		load("savcaspos4name", ref caspos4name); load("savcaspos4val", ref caspos4val); load("savcaspos4sessnr", ref casp4sessnr);
+		load("savcaspos5name", ref caspos5name); load("savcaspos5val", ref caspos5val); load("savcaspos5sessnr", ref casp5sessnr);
+		load("savcassession", ref cassessionnr);
+	}
+
+	static void load(string key, ref string value)
+	{
+		if (PlayerPrefs.HasKey(key)) value = PlayerPrefs.GetString(key);
+	}
+
+	static void load(string key, ref int value)
+	{
+		if (PlayerPrefs.HasKey(key)) value = PlayerPrefs.GetInt(key);
+	}
 }

@@ -101,6 +101,7 @@ public IEnumerator play()
  else
  {
   GameInit.gamesleft -= 1;
+  if (GameInit.gamemode == 1) GameInit.casspinsleft = GameInit.gamesleft;
   initscript.GuiGamesleft.text = GameInit.gamesleft.ToString();
  }
  yield return StartCoroutine(setslot());
@@ -143,11 +144,12 @@ public void OnGUI()
  if (GUI.Button(new Rect(5,Screen.height-51+layoutdown,buttwide,buttheight),"Main") && initscript.gamerun == 0 && GameInit.helpaktiv == 0)
  {
   AudioSource.PlayClipAtPoint(initscript.buttpushsnd,new Vector3(250,0,220),GameInit.volume);
-  // A casino round left here is resumed from the menu at this level; the free games it had are
-  // read back under "savcasfreeg".
+  // A casino round left here is resumed from the menu at this level with the games it had left;
+  // the free games it had are read back under "savcasfreeg".
   if (GameInit.gamemode == 1)
   {
    GameInit.caslevel = GameInit.level;
+   GameInit.casspinsleft = GameInit.gamesleft;
    PlayerPrefs.SetInt("savcasfreeg",GameInit.freegames);
   }
   StartCoroutine(layoutgo());

@@ -158,7 +158,10 @@ void casino()
  GameInit.caslines = PlayerPrefs.GetInt("savcaslines");
  GameInit.casbet = PlayerPrefs.GetInt("savcasbet");
  GameInit.cassessionnr = PlayerPrefs.GetInt("savcasactsession");
+ GameInit.casspinsleft = PlayerPrefs.GetInt("savcasspins");
+ GameInit.gamesleft = GameInit.casspinsleft;
  GameInit.credit = GameInit.cascredit;
+ initscript.GuiGamesleft.text = GameInit.gamesleft.ToString();
  leave();
  transscript.transmain2basecasp1();
 }

@@ -64,10 +64,11 @@ public class MenuTests
 		Assert.Equal("Cleo", PlayerPrefs.GetString("savcaspos1name"));
 		Assert.Equal(1, PlayerPrefs.GetInt("savcaspos1sessnr"));
 
-		// A fresh scene and no free games in hand: all comes back from what YES saved.
+		// A fresh scene and no free or base games in hand: all comes back from what YES saved.
 		Application.LoadLevel("gameflat");
 		Play.Wait(3);
 		GameInit.freegames = 0;
+		GameInit.gamesleft = 15;
 		picks = Play.Get<pickscreen>();
 		Play.Press("Casino");
 		Play.Wait(5);
@@ -75,6 +76,7 @@ public class MenuTests
 		Assert.True(Play.Get<GameInit>().featurecam.enabled);
 		Assert.True(picks.scarab4picked && !picks.scarab6picked);
 		Assert.Equal((value4, value6, left, freegames), (picks.valpos4, picks.valpos6, picks.picksleft, GameInit.freegames));
+		Assert.Equal(("14", 14), (Play.Get<GameInit>().GuiGamesleft.text, GameInit.gamesleft));
 		Play.Hover("scarab4");
 		Assert.Equal(freegames, GameInit.freegames);
 		Play.Hover("scarab6");

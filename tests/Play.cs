@@ -24,10 +24,11 @@ static class Play
 				if (!f.IsLiteral && !f.IsInitOnly) firstvalues[f] = f.GetValue(null);
 	}
 
-	public static void Start(int seed = 1, string scoreurl = "http://127.0.0.1:9/")
+	// keepprefs starts the next run of the game on what the last one saved.
+	public static void Start(int seed = 1, string scoreurl = "http://127.0.0.1:9/", bool keepprefs = false)
 	{
 		foreach (KeyValuePair<FieldInfo, object> first in firstvalues) first.Key.SetValue(null, first.Value);
-		PlayerPrefs.DeleteAll();
+		if (!keepprefs) PlayerPrefs.DeleteAll();
 		PlayerLoop.Reset();
 		UnityEngine.Random.seed = seed;
 		Scene.scoreurl = scoreurl;

@@ -55,6 +55,30 @@ public class ScoreTests
 	}
 
 	[Fact]
+	public void TablesComeBackInTheNextRun()
+	{
+		// Seed 2 lands no three scatters in either round.
+		Play.Round("Quick", seed: 2, name: "Hal");
+		Play.Spins(15);
+		Play.Wait(3);
+		Play.Press("Main");
+		Play.Wait(4);
+		Play.Press("Magic");
+		Play.Wait(4);
+		Play.Spins(15);
+		Play.Wait(3);
+		Play.Press("Main");
+		Play.Wait(4);
+		Play.Start(keepprefs: true);
+		Play.Wait(4);
+		Play.Press("Wall of Fame");
+		Play.Wait(4);
+		walloffame wall = Play.Get<walloffame>();
+		Assert.Equal(("Hal", "100"), (wall.quickpos1name.text, wall.quickpos1val.text));
+		Assert.Equal(("Hal", "100"), (wall.magicpos1name.text, wall.magicpos1val.text));
+	}
+
+	[Fact]
 	public void WallOfFameWithoutTheServerShowsTheError()
 	{
 		Play.WallOfFame();
