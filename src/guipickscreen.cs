@@ -42,10 +42,10 @@ public Texture2D bgleav;
 public int panbuttheight;
 public int panbuttwide;
 
-public guipickscreen()
+public void Start()
 {
- // This runs in the constructor, before the field sizes are set, so the panel starts zero-sized at
- // the parked y.
+ // Screen may not be read in a MonoBehaviour constructor, so the panel is parked here, at the
+ // parked y with the scene's sizes.
  leavRect = new Rect(Screen.width-Screen.width/2-150,helppos,leavxwide,leavywide);
 }
 

@@ -61,9 +61,9 @@ public class scarabpick : MonoBehaviour
 		while (GameInit.level == 3) {
 			RaycastHit hit = new RaycastHit();
 			Ray ray = featurecam.ScreenPointToRay(Input.mousePosition);
-			// No mouse button check is made here, so a hover counts as a pick. Picks are ignored
+			// Only a click on the frame the left button goes down counts as a pick. Picks are ignored
 			// while help is open or once none are left.
-			if(GameInit.helpaktiv==0 && pickscr.picksleft>0 && Physics.Raycast(ray, out hit) && hit.collider == fluegel.collider){
+			if(GameInit.helpaktiv==0 && pickscr.picksleft>0 && Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit) && hit.collider == fluegel.collider){
 			if (scarabnr==1) if (!(pickscr.scarab1picked)) 	  {AudioSource.PlayClipAtPoint(initscript.picksnd,Camera.main.transform.position,GameInit.volume);scarabpicked=1; scarab.renderer.material=scarabmat; StartCoroutine( scarabani() );
 								// Values below 10 add that many free games, 10 doubles the total
 								// and 11 triples it. Starting from 5, a 3 gives 8 and a 10 then
@@ -90,8 +90,8 @@ public class scarabpick : MonoBehaviour
 			if (scarabnr==7) if (!(pickscr.scarab7picked)) 	  {AudioSource.PlayClipAtPoint(initscript.picksnd,Camera.main.transform.position,GameInit.volume);scarabpicked=1; scarab.renderer.material=scarabmat; StartCoroutine( scarabani() );
 								if(pickscr.valpos7<10)GameInit.freegames=GameInit.freegames+pickscr.valpos7; if(pickscr.valpos7==10)GameInit.freegames=GameInit.freegames*2;if(pickscr.valpos7==11)GameInit.freegames=GameInit.freegames*3;
 								pickscr.picksleft=pickscr.picksleft-1; pickscr.scarab7picked=true;}
-				// This runs on every frame the pointer rests on the collider, even when the scarab
-				// was already picked and nothing changed.
+				// This runs on every click on the collider, even when the scarab was already picked
+				// and nothing changed.
 				pickscr.StartCoroutine( pickscr.checkpicks() );
 				pickscr.textfreegamestot.text = GameInit.freegames.ToString();
 				pickscr.textpickinfo.text = pickscr.picksleft.ToString();}

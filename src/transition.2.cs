@@ -747,9 +747,6 @@ public IEnumerator feature1tofreep1() {
 
 	basegamescript.bg1Skin = basegamescript.bg1Skinfreegame;	
 	basegamescript.bg2Skin = basegamescript.bg2Skinfreegame;
-	// This overwrites the stored base-game skin too. Afterwards the base-game skin field holds the
-	// free-game skin until something sets it back.
-	basegamescript.bg2Skinbasegame = basegamescript.bg2Skinfreegame;
 
 	gameleft.font = gameleftfont;
 	gameleft.renderer.material = gameleftfontmat;	

@@ -354,13 +354,13 @@ public partial class transition : MonoBehaviour
 					return false;
 				}
 				if (_state == 0) {
-					// The start alpha is written to transbg's current material before splashmat is
-					// assigned. The fade below then reads and changes splashmat's own colour.
+					// splashmat is assigned before the start alpha is written to it, so the fade
+					// below starts from 1 whatever alpha an earlier fade left it.
+					Owner.transbg.renderer.material = Owner.splashmat;
 					InitialAlpha = 1;
 					SplashColor = Owner.transbg.renderer.material.color;
 					SplashColor.a = InitialAlpha;
 					Owner.transbg.renderer.material.color = SplashColor;
-					Owner.transbg.renderer.material = Owner.splashmat;
 					// The splash stays fully shown for 2 seconds before fading. The fade then
 					// resumes in state 3, which differs from the hold state 2 only as a label. Any
 					// state other than 0 and 1 falls through to the fade branch.

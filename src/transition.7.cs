@@ -441,10 +441,6 @@ public partial class transition : UnityEngine.MonoBehaviour
                         owner.gehframefreegamemat;
                     owner.basegamescript.bg1Skin = owner.basegamescript.bg1Skinfreegame;
                     owner.basegamescript.bg2Skin = owner.basegamescript.bg2Skinfreegame;
-                    // After this assignment bg2Skinbasegame holds the free-game skin, and
-                    // BaseGameInEnumerator copies bg2Skinbasegame into bg2Skin.
-                    owner.basegamescript.bg2Skinbasegame =
-                        owner.basegamescript.bg2Skinfreegame;
                     owner.gameleft.font = owner.gameleftfont;
                     ((UnityEngine.Component)owner.gameleft).renderer.material =
                         owner.gameleftfontmat;

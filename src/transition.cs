@@ -157,10 +157,10 @@ public partial class transition : MonoBehaviour
 	
 	public IEnumerator splashfade()
 	{
-			// Alpha is set on the material held before the swap, so splashmat keeps whatever alpha
-			// it was given in the editor, and the fade below starts from that value.
-			SetAlpha(transbg.renderer.material, 1);
+			// splashmat is put on before its alpha is set, so the fade below starts from 1 whatever
+			// alpha an earlier fade left it.
 			transbg.renderer.material = splashmat;
+			SetAlpha(transbg.renderer.material, 1);
 			yield return new WaitForSeconds ((float)2);
 			while(transbg.renderer.material.color.a > 0)
 			{

@@ -44,14 +44,17 @@ public class BaseGameTests
 	}
 
 	[Fact]
-	public void HoveredScarabsAddTheirValuesOnce()
+	public void ClickedScarabsAddTheirValuesOnce()
 	{
 		pickscreen picks = PickScreen();
-		Play.Hover("scarab1");
+		PlayerLoop.Hover(picks.scarab1);
+		PlayerLoop.Frame();
+		Assert.Equal((0, 3), (GameInit.freegames, picks.picksleft));
+		Play.Click("scarab1");
 		Play.Wait(0.3);
 		Assert.Equal((picks.valpos1, 2), (GameInit.freegames, picks.picksleft));
 		Assert.Equal(0.8f, picks.scarab1.renderer.sharedMaterial.GetTextureOffset("_MainTex").x, 3);
-		Play.Hover("scarab1");
+		Play.Click("scarab1");
 		Assert.Equal((picks.valpos1, 2), (GameInit.freegames, picks.picksleft));
 	}
 
@@ -59,9 +62,9 @@ public class BaseGameTests
 	public void UsedUpPicksRevealTheRestAndStartTheFreeGames()
 	{
 		pickscreen picks = PickScreen();
-		Play.Hover("scarab1");
-		Play.Hover("scarab2");
-		Play.Hover("scarab3");
+		Play.Click("scarab1");
+		Play.Click("scarab2");
+		Play.Click("scarab3");
 		int won = picks.valpos1 + picks.valpos2 + picks.valpos3;
 		Play.Wait(2);
 		Assert.True(picks.scarab7picked);
@@ -76,9 +79,10 @@ public class BaseGameTests
 	public void SpentFreeGamesReturnToTheBaseGameWithTheWinBanner()
 	{
 		pickscreen picks = PickScreen();
-		Play.Hover("scarab1");
-		Play.Hover("scarab2");
-		Play.Hover("scarab3");
+		GUISkin baseskin = Play.Get<guibasegame>().bg2Skinbasegame;
+		Play.Click("scarab1");
+		Play.Click("scarab2");
+		Play.Click("scarab3");
 		Play.Wait(8);
 		GameInit.credit += 50;
 		Play.Spins(GameInit.freegames);
@@ -87,6 +91,7 @@ public class BaseGameTests
 		Assert.Equal((2, 0, 0), (GameInit.level, GameInit.freegames, GameInit.winfreegame));
 		Assert.Equal("Returning to Basegame", Play.Get<transition>().transinfotxt.text);
 		Assert.True(Play.Get<GameInit>().slotcam.enabled && Play.OnScreen("Play"));
+		Assert.Same(baseskin, Play.Get<guibasegame>().bg2Skin);
 	}
 
 	[Fact]
@@ -137,20 +142,20 @@ public class BaseGameTests
 		pickscreen picks = PickScreen();
 		GameInit.freegames = 4;
 		picks.valpos1 = 10;
-		Play.Hover("scarab1");
+		Play.Click("scarab1");
 		Assert.Equal(8, GameInit.freegames);
 		GameInit.helpaktiv = 1;
 		picks.valpos2 = 11;
-		Play.Hover("scarab2");
+		Play.Click("scarab2");
 		Assert.Equal(8, GameInit.freegames);
 		GameInit.helpaktiv = 0;
-		PlayerLoop.Frame();
+		Play.Click("scarab2");
 		Assert.Equal(24, GameInit.freegames);
 		picks.valpos3 = 3;
-		Play.Hover("scarab3");
+		Play.Click("scarab3");
 		Assert.Equal((27, 0), (GameInit.freegames, picks.picksleft));
 		GameInit.helpaktiv = 0;
-		Play.Hover("scarab4");
+		Play.Click("scarab4");
 		Assert.Equal(27, GameInit.freegames);
 	}
 

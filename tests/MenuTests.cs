@@ -16,6 +16,15 @@ public class MenuTests
 		Assert.Equal(1, GameInit.level);
 		Assert.Equal(0, GameInit.helpaktiv);
 		Assert.True(Play.OnScreen("Quick") && Play.OnScreen("Wall of Fame") && Play.OnScreen("Player"));
+
+		// A splash material that an earlier fade left clear still fades in from 1 and out.
+		Play.Start();
+		Play.Get<transition>().splashmat.color = new Color(1, 1, 1, 0);
+		Play.Wait(1);
+		Assert.Equal(1, Play.Get<transition>().transbg.renderer.sharedMaterial.color.a, 3);
+		Play.Wait(3);
+		Assert.Equal(1, init_mainmenue.firststart);
+		Assert.False(Play.Get<GameInit>().transitioncam.enabled);
 	}
 
 	[Fact]
@@ -52,7 +61,7 @@ public class MenuTests
 		Play.Round("Casino", seed: 12, name: "Cleo");
 		Play.Spins(1);
 		Play.Wait(3);
-		Play.Hover("scarab4");
+		Play.Click("scarab4");
 		pickscreen picks = Play.Get<pickscreen>();
 		int value4 = picks.valpos4, value6 = picks.valpos6, left = picks.picksleft, freegames = GameInit.freegames;
 		Play.Press("Main");
@@ -77,9 +86,9 @@ public class MenuTests
 		Assert.True(picks.scarab4picked && !picks.scarab6picked);
 		Assert.Equal((value4, value6, left, freegames), (picks.valpos4, picks.valpos6, picks.picksleft, GameInit.freegames));
 		Assert.Equal(("14", 14), (Play.Get<GameInit>().GuiGamesleft.text, GameInit.gamesleft));
-		Play.Hover("scarab4");
+		Play.Click("scarab4");
 		Assert.Equal(freegames, GameInit.freegames);
-		Play.Hover("scarab6");
+		Play.Click("scarab6");
 		Assert.Equal(freegames + value6, GameInit.freegames);
 	}
 

@@ -61,9 +61,9 @@ static class Play
 		PlayerLoop.Frame();
 	}
 
-	public static void Hover(string name)
+	public static void Click(string name)
 	{
-		PlayerLoop.Hover(GameObject.Find(name));
+		PlayerLoop.Click(GameObject.Find(name));
 		PlayerLoop.Frame();
 	}
 
