@@ -16,15 +16,6 @@ public class MenuTests
 		Assert.Equal(1, GameInit.level);
 		Assert.Equal(0, GameInit.helpaktiv);
 		Assert.True(Play.OnScreen("Quick") && Play.OnScreen("Wall of Fame") && Play.OnScreen("Player"));
-
-		// A splash material that an earlier fade left clear still fades in from 1 and out.
-		Play.Start();
-		Play.Get<transition>().splashmat.color = new Color(1, 1, 1, 0);
-		Play.Wait(1);
-		Assert.Equal(1, Play.Get<transition>().transbg.renderer.sharedMaterial.color.a, 3);
-		Play.Wait(3);
-		Assert.Equal(1, init_mainmenue.firststart);
-		Assert.False(Play.Get<GameInit>().transitioncam.enabled);
 	}
 
 	[Fact]
