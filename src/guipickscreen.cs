@@ -44,8 +44,8 @@ public int panbuttwide;
 
 public void Start()
 {
- // Screen may not be read in a MonoBehaviour constructor, so the panel is parked here, at the
- // parked y with the scene's sizes.
+ // Screen may not be read in a MonoBehaviour constructor, so the panel is parked here, at
+ // helppos with the scene's sizes.
  leavRect = new Rect(Screen.width-Screen.width/2-150,helppos,leavxwide,leavywide);
 }
 

@@ -129,8 +129,7 @@ public class BaseGameTests
 		Material other = reels.w1p1.renderer.sharedMaterial;
 		Play.Press("Magic");
 		Assert.True(GameInit.inpickmode);
-		PlayerLoop.Click(reels.w2p2);
-		PlayerLoop.Frame();
+		Play.Click("w2p2");
 		Assert.Same(Play.Get<GameInit>().symbwildspriteMaterial, reels.w2p2.renderer.sharedMaterial);
 		Assert.Same(other, reels.w1p1.renderer.sharedMaterial);
 		Assert.False(GameInit.inpickmode);
