@@ -115,8 +115,9 @@ public class GameInit : MonoBehaviour
 	public int gamerun = 0;
 	public TextMesh GuiGamesleft;
 
-	// The tables savevals writes come back once per run, when the game starts; a scene reload keeps
-	// the running values. As in maintowof, a key is read only when it is present.
+	// The tables and the casino round savevals writes come back once per run, when the game starts,
+	// so a later savevals keeps a saved round; a scene reload keeps the running values. As in
+	// maintowof, a key is read only when it is present.
 	public void Start()
 	{
 		if (init_mainmenue.firststart != 0) return;
@@ -136,6 +137,8 @@ public class GameInit : MonoBehaviour
 		load("savcaspos4name", ref caspos4name); load("savcaspos4val", ref caspos4val); load("savcaspos4sessnr", ref casp4sessnr);
 		load("savcaspos5name", ref caspos5name); load("savcaspos5val", ref caspos5val); load("savcaspos5sessnr", ref casp5sessnr);
 		load("savcassession", ref cassessionnr);
+		load("savcaslevel", ref caslevel); load("savcascredit", ref cascredit); load("savcashighscore", ref cashighscore);
+		load("savcaslines", ref caslines); load("savcasbet", ref casbet); load("savcasspins", ref casspinsleft); load("savcasfreegames", ref casfreegames);
 	}
 
 	static void load(string key, ref string value)

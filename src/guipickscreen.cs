@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Pick screen with a Main button. Main opens a yes/no panel, and YES saves casino and pick
-/// progress before going back to the menu.
+/// Pick screen with a Main button. Main opens a yes/no panel, and YES saves a casino round's
+/// progress and picks before going back to the menu.
 /// </summary>
 public class guipickscreen : MonoBehaviour {
 public GameInit initscript;
@@ -199,6 +199,9 @@ public void OnGUI()
  {
   GameInit.level = 1;
   AudioSource.PlayClipAtPoint(initscript.buttpushsnd,new Vector3(250,0,220),GameInit.volume);
+  // Only a casino round is resumed, so only its picks and table row are saved; another mode's
+  // would overwrite them.
+  if (GameInit.gamemode == 1) {
   PlayerPrefs.SetInt("savcasfreeg",GameInit.freegames);
   PlayerPrefs.SetInt("savcaspicksleft", pickscr.picksleft);
   // Each bool is stored as 1 or 0, because PlayerPrefs has no bool type.
@@ -241,6 +244,7 @@ public void OnGUI()
   PlayerPrefs.SetInt("savcashighscore",GameInit.cashighscore);
   // This runs before Save, so any prefs it sets are written in the same flush.
   scorecas.placecasinoactual();
+  }
  
   PlayerPrefs.Save();
 

@@ -64,11 +64,20 @@ public class MenuTests
 		Assert.Equal("Cleo", PlayerPrefs.GetString("savcaspos1name"));
 		Assert.Equal(1, PlayerPrefs.GetInt("savcaspos1sessnr"));
 
-		// A fresh scene and no free or base games in hand: all comes back from what YES saved.
-		Application.LoadLevel("gameflat");
+		// A new run whose quick round leaves its own pick screen: the casino round still comes back
+		// from what its YES saved.
+		Play.Start(seed: 12, keepprefs: true);
+		Play.Wait(4);
+		Play.Press("Quick");
+		Play.Wait(4);
+		Play.Spins(1);
 		Play.Wait(3);
-		GameInit.freegames = 0;
-		GameInit.gamesleft = 15;
+		Play.Click("scarab6");
+		Play.Press("Main");
+		Play.Wait(1);
+		Play.Press("YES");
+		Play.Wait(4);
+		Assert.Equal("Cleo", PlayerPrefs.GetString("savcaspos1name"));
 		picks = Play.Get<pickscreen>();
 		Play.Press("Casino");
 		Play.Wait(5);
