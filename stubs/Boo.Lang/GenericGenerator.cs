@@ -58,7 +58,7 @@ namespace Boo.Lang
 
 namespace UnityScript.Lang
 {
-	// The namespace that checkline7.cs and transition.8.cs import; nothing in it is called.
+	// The namespace that checkline7.cs and transition.ScoreGenerators.cs import; nothing in it is called.
 	public static class UnityBuiltins
 	{
 	}
