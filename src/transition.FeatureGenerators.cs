@@ -54,19 +54,19 @@ public partial class transition : UnityEngine.MonoBehaviour
                     LogoItemColor = owner.mainlogoitem.renderer.material.color;
                     LogoItemColor.a = LogoItemClearAlpha;
                     owner.mainlogoitem.renderer.material.color = LogoItemColor;
-                    ((UnityEngine.Component)owner).audio.clip = owner.initscript.freespinsnd;
-                    ((UnityEngine.Component)owner).audio.Play();
-                    ((UnityEngine.Component)owner).audio.Stop();
+                    owner.audio.clip = owner.initscript.freespinsnd;
+                    owner.audio.Play();
+                    owner.audio.Stop();
                     owner.mainmenuscript.StartCoroutine_Auto(
                         owner.mainmenuscript.musiccome()
                     );
                     // The overlay material is swapped before its alpha is set. Setting alpha first
                     // would leave it on the material being replaced.
                     owner.transbg.renderer.material = owner.transgomat;
-                    ((UnityEngine.Behaviour)owner.initscript.maincamera).enabled =
+                    owner.initscript.maincamera.enabled =
                         true;
-                    ((UnityEngine.Behaviour)owner.initscript.slotcam).enabled = true;
-                    ((UnityEngine.Behaviour)owner.initscript.pancam).enabled = true;
+                    owner.initscript.slotcam.enabled = true;
+                    owner.initscript.pancam.enabled = true;
                     GameInit.level = 2;
                     BgTargetAlpha = 1;
                     BgTargetColor = owner.transbg.renderer.material.color;
@@ -89,7 +89,7 @@ public partial class transition : UnityEngine.MonoBehaviour
                             new UnityEngine.WaitForSeconds(0.04f)
                         );
                     }
-                    ((UnityEngine.Behaviour)owner.initscript.transitioncam).enabled =
+                    owner.initscript.transitioncam.enabled =
                         false;
                     owner.
                         basegamescript.
@@ -159,22 +159,22 @@ public partial class transition : UnityEngine.MonoBehaviour
                 }
                 if (_state != 2)
                 {
-                    ((UnityEngine.Component)owner).
+                    owner.
                         audio.clip =
                         owner.initscript.featurethemesnd;
-                    ((UnityEngine.Component)owner).audio.Play();
+                    owner.audio.Play();
                     owner.mainmenuscript.StartCoroutine_Auto(
                         owner.mainmenuscript.musiccome()
                     );
                     owner.transbg.renderer.material = owner.transgomat;
-                    ((UnityEngine.Behaviour)owner.initscript.maincamera).enabled =
+                    owner.initscript.maincamera.enabled =
                         false;
-                    ((UnityEngine.Behaviour)owner.initscript.slotcam).enabled =
+                    owner.initscript.slotcam.enabled =
                         false;
-                    ((UnityEngine.Behaviour)owner.initscript.pancam).enabled =
+                    owner.initscript.pancam.enabled =
                         false;
-                    ((UnityEngine.Behaviour)owner.
-                        initscript.featurecam).
+                    owner.
+                        initscript.featurecam.
                         enabled =
                         true;
                     // The pick count is copied from ScatterBoard.nrscatter before setfeature1() is
@@ -236,7 +236,7 @@ public partial class transition : UnityEngine.MonoBehaviour
                             new UnityEngine.WaitForSeconds(0.04f)
                         );
                     }
-                    ((UnityEngine.Behaviour)owner.initscript.transitioncam).enabled =
+                    owner.initscript.transitioncam.enabled =
                         false;
                     // The pick buttons come in only after the overlay has fully faded out and the
                     // transition camera is off.
@@ -321,7 +321,7 @@ public partial class transition : UnityEngine.MonoBehaviour
                         owner.mainmenuscript.musicgo()
                     );
                     owner.transbg.renderer.material = owner.transcomemat;
-                    ((UnityEngine.Behaviour)owner.initscript.transitioncam).enabled =
+                    owner.initscript.transitioncam.enabled =
                         true;
                     GameInit.level = 3;
                     BgTargetAlpha = 0;
@@ -442,7 +442,7 @@ public partial class transition : UnityEngine.MonoBehaviour
                     owner.basegamescript.bg1Skin = owner.basegamescript.bg1Skinfreegame;
                     owner.basegamescript.bg2Skin = owner.basegamescript.bg2Skinfreegame;
                     owner.gameleft.font = owner.gameleftfont;
-                    ((UnityEngine.Component)owner.gameleft).renderer.material =
+                    owner.gameleft.renderer.material =
                         owner.gameleftfontmat;
                     owner.
                         pickscreenscript.
@@ -452,7 +452,7 @@ public partial class transition : UnityEngine.MonoBehaviour
                     owner.linesscript.setwinlines();
                     owner.scatter.setinv();
                     owner.transbg.renderer.material = owner.transcomemat;
-                    ((UnityEngine.Behaviour)owner.initscript.transitioncam).enabled =
+                    owner.initscript.transitioncam.enabled =
                         true;
                     GameInit.level = 3;
                     BgTargetAlpha = 0;
@@ -540,10 +540,10 @@ public partial class transition : UnityEngine.MonoBehaviour
                 }
                 if (_state != 2)
                 {
-                    ((UnityEngine.Component)owner).
+                    owner.
                         audio.clip =
                         owner.initscript.freespinsnd;
-                    ((UnityEngine.Component)owner).audio.Play();
+                    owner.audio.Play();
                     owner.mainmenuscript.StartCoroutine_Auto(
                         owner.mainmenuscript.musiccome()
                     );
@@ -552,14 +552,14 @@ public partial class transition : UnityEngine.MonoBehaviour
                     // free spin pays out.
                     GameInit.credittemp = GameInit.credit;
                     owner.transbg.renderer.material = owner.transcomemat;
-                    ((UnityEngine.Behaviour)owner.initscript.maincamera).enabled =
+                    owner.initscript.maincamera.enabled =
                         true;
-                    ((UnityEngine.Behaviour)owner.initscript.slotcam).enabled =
+                    owner.initscript.slotcam.enabled =
                         true;
-                    ((UnityEngine.Behaviour)owner.initscript.pancam).enabled =
+                    owner.initscript.pancam.enabled =
                         true;
-                    ((UnityEngine.Behaviour)owner.
-                        initscript.featurecam).
+                    owner.
+                        initscript.featurecam.
                         enabled =
                         false;
                     // gamerun, playbutty and playbuttyinakt get the same values here as in
@@ -617,7 +617,7 @@ public partial class transition : UnityEngine.MonoBehaviour
                     }
                     // helpaktiv is cleared only after the overlay has fully faded out.
                     GameInit.helpaktiv = 0;
-                    ((UnityEngine.Behaviour)owner.initscript.transitioncam).enabled =
+                    owner.initscript.transitioncam.enabled =
                         false;
                     owner.
                         basegamescript.
@@ -766,13 +766,13 @@ public partial class transition : UnityEngine.MonoBehaviour
                         if (GameInit.gamemode == 1)
                         {
                             owner.gameleft.font = owner.creditfont;
-                            ((UnityEngine.Component)owner.gameleft).renderer.material =
+                            owner.gameleft.renderer.material =
                                 owner.creditfontmat;
                         }
                         else
                         {
                             owner.gameleft.font = owner.gameleftfont;
-                            ((UnityEngine.Component)owner.gameleft).renderer.material =
+                            owner.gameleft.renderer.material =
                                 owner.gameleftfontmat;
                             owner.gameleftpan.renderer.material =
                                 owner.gameleftpanbasegamemat;
@@ -783,18 +783,18 @@ public partial class transition : UnityEngine.MonoBehaviour
                         // credittemp 1200 gives 300, shown as "You win 300". This must stay after
                         // the snapshot and before the two values are reset in case 6.
                         GameInit.winfreegame = GameInit.credit - GameInit.credittemp;
-                        ((UnityEngine.Behaviour)owner.initscript.maincamera).enabled =
+                        owner.initscript.maincamera.enabled =
                             true;
-                        ((UnityEngine.Behaviour)owner.initscript.slotcam).enabled =
+                        owner.initscript.slotcam.enabled =
                             false;
-                        ((UnityEngine.Behaviour)owner.initscript.pancam).enabled =
+                        owner.initscript.pancam.enabled =
                             false;
                         owner.
                             basegamescript.
                             StartCoroutine_Auto(
                             owner.basegamescript.layoutgo()
                         );
-                        ((UnityEngine.Behaviour)owner.initscript.transitioncam).enabled =
+                        owner.initscript.transitioncam.enabled =
                             true;
                         // This material stays on the overlay only while the message blinks.
                         // ShowFadeBackground replaces it with transcomemat before the fade starts,
@@ -860,7 +860,7 @@ public partial class transition : UnityEngine.MonoBehaviour
             private void ShowFadeBackground()
             {
                 owner.transbg.renderer.material = owner.transcomemat;
-                ((UnityEngine.Behaviour)owner.initscript.transitioncam).enabled =
+                owner.initscript.transitioncam.enabled =
                     true;
                 BgClearAlpha = 0;
                 BgClearColor = owner.transbg.renderer.material.color;
@@ -935,11 +935,11 @@ public partial class transition : UnityEngine.MonoBehaviour
                     owner.gehaeuseframe.renderer.material = owner.gehframebasegamemat;
                     owner.basegamescript.bg1Skin = owner.basegamescript.bg1Skinbasegame;
                     owner.basegamescript.bg2Skin = owner.basegamescript.bg2Skinbasegame;
-                    ((UnityEngine.Component)owner).audio.Stop();
+                    owner.audio.Stop();
                     owner.transbg.renderer.material = owner.transgomat;
-                    ((UnityEngine.Behaviour)owner.initscript.maincamera).enabled = true;
-                    ((UnityEngine.Behaviour)owner.initscript.slotcam).enabled = true;
-                    ((UnityEngine.Behaviour)owner.initscript.pancam).enabled = true;
+                    owner.initscript.maincamera.enabled = true;
+                    owner.initscript.slotcam.enabled = true;
+                    owner.initscript.pancam.enabled = true;
                     owner.initscript.gamerun = 0;
                     owner.basegamescript.playbutty = 51;
                     owner.basegamescript.playbuttyinakt = -1000;
@@ -978,7 +978,7 @@ public partial class transition : UnityEngine.MonoBehaviour
                     }
                     // The volume is restored from volbuffer only after the fade-out has finished.
                     GameInit.volume = GameInit.volbuffer / 1000;
-                    ((UnityEngine.Behaviour)owner.initscript.transitioncam).enabled = false;
+                    owner.initscript.transitioncam.enabled = false;
                     owner.basegamescript.StartCoroutine_Auto(owner.basegamescript.layoutcome());
                     return false;
                 }

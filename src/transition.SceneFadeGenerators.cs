@@ -29,7 +29,7 @@ public partial class transition : MonoBehaviour
 					default:
 						this.ClearAlphaValue = 0;
 						this.ClearColor = this.Owner.transbg.renderer.material.color;
-						this.ClearColor.a = (float) this.ClearAlphaValue;
+						this.ClearColor.a = this.ClearAlphaValue;
 						this.Owner.transbg.renderer.material.color = this.ClearColor;
 						// Only level 1 starts the menu sequences and waits 0.5 s before fading.
 						// Other levels start their fade on this same call.
@@ -52,11 +52,11 @@ public partial class transition : MonoBehaviour
 					this.Owner.transbg.renderer.material.color = this.SecondCurrentColor;
 					// Once alpha overshoots, it is clamped back to 1 before the scene load is
 					// requested.
-					if (((double) this.Owner.transbg.renderer.material.color.a) > 1.0)
+					if (this.Owner.transbg.renderer.material.color.a > 1)
 					{
 						this.FinalAlphaValue = 1;
 						this.FinalColor = this.Owner.transbg.renderer.material.color;
-						this.FinalColor.a = (float) this.FinalAlphaValue;
+						this.FinalColor.a = this.FinalAlphaValue;
 						this.Owner.transbg.renderer.material.color = this.FinalColor;
 						Application.LoadLevel("wof");
 					}
@@ -71,11 +71,11 @@ public partial class transition : MonoBehaviour
 					this.StepColorAgain = this.Owner.transbg.renderer.material.color;
 					this.StepColorAgain.a = this.StepAlphaAgain;
 					this.Owner.transbg.renderer.material.color = this.StepColorAgain;
-					if (((double) this.Owner.transbg.renderer.material.color.a) > 1.0)
+					if (this.Owner.transbg.renderer.material.color.a > 1)
 					{
 						this.FinalAlphaAgain = 1;
 						this.FinalColorAgain = this.Owner.transbg.renderer.material.color;
-						this.FinalColorAgain.a = (float) this.FinalAlphaAgain;
+						this.FinalColorAgain.a = this.FinalAlphaAgain;
 						this.Owner.transbg.renderer.material.color = this.FinalColorAgain;
 						Application.LoadLevel("mainmenue");
 					}
@@ -90,11 +90,11 @@ public partial class transition : MonoBehaviour
 					this.FourthCurrentColor = this.Owner.transbg.renderer.material.color;
 					this.FourthCurrentColor.a = this.FourthCurrentAlpha;
 					this.Owner.transbg.renderer.material.color = this.FourthCurrentColor;
-					if (((double) this.Owner.transbg.renderer.material.color.a) > 1.0)
+					if (this.Owner.transbg.renderer.material.color.a > 1)
 					{
 						this.FifthStartAlpha = 1;
 						this.FifthStartColor = this.Owner.transbg.renderer.material.color;
-						this.FifthStartColor.a = (float) this.FifthStartAlpha;
+						this.FifthStartColor.a = this.FifthStartAlpha;
 						this.Owner.transbg.renderer.material.color = this.FifthStartColor;
 						Application.LoadLevel("mainmenue");
 					}
@@ -174,7 +174,7 @@ public partial class transition : MonoBehaviour
 					}
 					this.ClearAlphaValue = 0;
 					this.ClearColor = this.Owner.transbg.renderer.material.color;
-					this.ClearColor.a = (float)this.ClearAlphaValue;
+					this.ClearColor.a = this.ClearAlphaValue;
 					this.Owner.transbg.renderer.material.color = this.ClearColor;
 					break;
 				}
@@ -261,7 +261,7 @@ public partial class transition : MonoBehaviour
 					this.Owner.initscript.transitioncam.enabled = true;
 					this.ClearAlphaValue = 0;
 					this.ClearColor = this.Owner.transbg.renderer.material.color;
-					this.ClearColor.a = (float)this.ClearAlphaValue;
+					this.ClearColor.a = this.ClearAlphaValue;
 					this.Owner.transbg.renderer.material.color = this.ClearColor;
 					break;
 				}
@@ -273,7 +273,7 @@ public partial class transition : MonoBehaviour
 					this.Owner.transbg.renderer.material.color = this.StepColor;
 					// Alpha is not clamped here. It stays just above 1, so the next step fails the
 					// < 1 test and the enumerator ends.
-					if ((double)this.Owner.transbg.renderer.material.color.a > 1.0)
+					if (this.Owner.transbg.renderer.material.color.a > 1)
 					{
 						this.Owner.initscript.globscorecam.enabled = false;
 						this.Owner.StartCoroutine_Auto(this.Owner.hightobasep2());

@@ -161,7 +161,7 @@ public partial class transition : MonoBehaviour
 			// alpha an earlier fade left it.
 			transbg.renderer.material = splashmat;
 			SetAlpha(transbg.renderer.material, 1);
-			yield return new WaitForSeconds ((float)2);
+			yield return new WaitForSeconds (2);
 			while(transbg.renderer.material.color.a > 0)
 			{
 				SetAlpha(transbg.renderer.material, transbg.renderer.material.color.a - 0.05f);
