@@ -38,7 +38,6 @@ public class WorldOnePieceOne : MonoBehaviour
 		{
 			RaycastHit hitInfo = default(RaycastHit);
 			Ray ray = maincamera.ScreenPointToRay(Input.mousePosition);
-			int num = 0;
 			// A click counts only on the frame the left button goes down, when the first ray hit
 			// is symbolpick's collider, no inventory is open and help is off.
 			if (Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hitInfo) && hitInfo.collider == symbolpick.collider && GameInit.inventorystate == 0 && GameInit.helpaktiv == 0)

@@ -33,31 +33,26 @@ public class highmagic : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator pos1on()
     {
-        bool fad = true;
-        int x;
         int a;
         UnityEngine.Color y;
-        float w;
-        int t;
         int s;
         UnityEngine.Color sa;
-        float q;
-        a = x = 1;
+        a = 1;
         // The colour is a struct, so its alpha is changed on a copy and then written back to the
         // material. Reading renderer.material gives this renderer its own material instance, so
         // only this text mesh fades.
         y = this.magicpos1name.renderer.material.color;
-        w = y.a = a;
+        y.a = a;
         this.magicpos1name.renderer.material.color = y;
-        s = t = 1;
+        s = 1;
         sa = this.magicpos1val.renderer.material.color;
-        q = sa.a = s;
+        sa.a = s;
         this.magicpos1val.renderer.material.color = sa;
         yield return new UnityEngine.WaitForSeconds(0.75f);
         // scoreblink is read only here, after the visible phase. Switching it off therefore stops
         // the cycle with the place showing, never hidden. Switching it back on does not restart a
         // stopped cycle.
-        if (this.scoreblink == fad)
+        if (this.scoreblink)
             this.StartCoroutine_Auto(this.pos1off());
         yield break;
     }
@@ -67,21 +62,17 @@ public class highmagic : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator pos1off()
     {
-        int x;
         int a;
         UnityEngine.Color y;
-        float w;
-        int t;
         int s;
         UnityEngine.Color sa;
-        float q;
-        a = x = 0;
+        a = 0;
         y = this.magicpos1name.renderer.material.color;
-        w = y.a = a;
+        y.a = a;
         this.magicpos1name.renderer.material.color = y;
-        s = t = 0;
+        s = 0;
         sa = this.magicpos1val.renderer.material.color;
-        q = sa.a = s;
+        sa.a = s;
         this.magicpos1val.renderer.material.color = sa;
         yield return new UnityEngine.WaitForSeconds(0.25f);
         this.StartCoroutine_Auto(this.pos1on());
@@ -92,45 +83,36 @@ public class highmagic : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator pos2on()
     {
-        bool fad = true;
-        int x;
         int a;
         UnityEngine.Color y;
-        float w;
-        int t;
         int s;
         UnityEngine.Color sa;
-        float q;
-        a = x = 1;
+        a = 1;
         y = this.magicpos2name.renderer.material.color;
-        w = y.a = a;
+        y.a = a;
         this.magicpos2name.renderer.material.color = y;
-        s = t = 1;
+        s = 1;
         sa = this.magicpos2val.renderer.material.color;
-        q = sa.a = s;
+        sa.a = s;
         this.magicpos2val.renderer.material.color = sa;
         yield return new UnityEngine.WaitForSeconds(0.75f);
-        if (this.scoreblink == fad)
+        if (this.scoreblink)
             this.StartCoroutine_Auto(this.pos2off());
         yield break;
     }
     public virtual System.Collections.IEnumerator pos2off()
     {
-        int x;
         int a;
         UnityEngine.Color y;
-        float w;
-        int t;
         int s;
         UnityEngine.Color sa;
-        float q;
-        a = x = 0;
+        a = 0;
         y = this.magicpos2name.renderer.material.color;
-        w = y.a = a;
+        y.a = a;
         this.magicpos2name.renderer.material.color = y;
-        s = t = 0;
+        s = 0;
         sa = this.magicpos2val.renderer.material.color;
-        q = sa.a = s;
+        sa.a = s;
         this.magicpos2val.renderer.material.color = sa;
         yield return new UnityEngine.WaitForSeconds(0.25f);
         this.StartCoroutine_Auto(this.pos2on());
@@ -141,45 +123,36 @@ public class highmagic : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator pos3on()
     {
-        bool fad = true;
-        int x;
         int a;
         UnityEngine.Color y;
-        float w;
-        int t;
         int s;
         UnityEngine.Color sa;
-        float q;
-        a = x = 1;
+        a = 1;
         y = this.magicpos3name.renderer.material.color;
-        w = y.a = a;
+        y.a = a;
         this.magicpos3name.renderer.material.color = y;
-        s = t = 1;
+        s = 1;
         sa = this.magicpos3val.renderer.material.color;
-        q = sa.a = s;
+        sa.a = s;
         this.magicpos3val.renderer.material.color = sa;
         yield return new UnityEngine.WaitForSeconds(0.75f);
-        if (this.scoreblink == fad)
+        if (this.scoreblink)
             this.StartCoroutine_Auto(this.pos3off());
         yield break;
     }
     public virtual System.Collections.IEnumerator pos3off()
     {
-        int x;
         int a;
         UnityEngine.Color y;
-        float w;
-        int t;
         int s;
         UnityEngine.Color sa;
-        float q;
-        a = x = 0;
+        a = 0;
         y = this.magicpos3name.renderer.material.color;
-        w = y.a = a;
+        y.a = a;
         this.magicpos3name.renderer.material.color = y;
-        s = t = 0;
+        s = 0;
         sa = this.magicpos3val.renderer.material.color;
-        q = sa.a = s;
+        sa.a = s;
         this.magicpos3val.renderer.material.color = sa;
         yield return new UnityEngine.WaitForSeconds(0.25f);
         this.StartCoroutine_Auto(this.pos3on());
@@ -190,45 +163,36 @@ public class highmagic : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator pos4on()
     {
-        bool fad = true;
-        int x;
         int a;
         UnityEngine.Color y;
-        float w;
-        int t;
         int s;
         UnityEngine.Color sa;
-        float q;
-        a = x = 1;
+        a = 1;
         y = this.magicpos4name.renderer.material.color;
-        w = y.a = a;
+        y.a = a;
         this.magicpos4name.renderer.material.color = y;
-        s = t = 1;
+        s = 1;
         sa = this.magicpos4val.renderer.material.color;
-        q = sa.a = s;
+        sa.a = s;
         this.magicpos4val.renderer.material.color = sa;
         yield return new UnityEngine.WaitForSeconds(0.75f);
-        if (this.scoreblink == fad)
+        if (this.scoreblink)
             this.StartCoroutine_Auto(this.pos4off());
         yield break;
     }
     public virtual System.Collections.IEnumerator pos4off()
     {
-        int x;
         int a;
         UnityEngine.Color y;
-        float w;
-        int t;
         int s;
         UnityEngine.Color sa;
-        float q;
-        a = x = 0;
+        a = 0;
         y = this.magicpos4name.renderer.material.color;
-        w = y.a = a;
+        y.a = a;
         this.magicpos4name.renderer.material.color = y;
-        s = t = 0;
+        s = 0;
         sa = this.magicpos4val.renderer.material.color;
-        q = sa.a = s;
+        sa.a = s;
         this.magicpos4val.renderer.material.color = sa;
         yield return new UnityEngine.WaitForSeconds(0.25f);
         this.StartCoroutine_Auto(this.pos4on());
@@ -239,45 +203,36 @@ public class highmagic : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator pos5on()
     {
-        bool fad = true;
-        int x;
         int a;
         UnityEngine.Color y;
-        float w;
-        int t;
         int s;
         UnityEngine.Color sa;
-        float q;
-        a = x = 1;
+        a = 1;
         y = this.magicpos5name.renderer.material.color;
-        w = y.a = a;
+        y.a = a;
         this.magicpos5name.renderer.material.color = y;
-        s = t = 1;
+        s = 1;
         sa = this.magicpos5val.renderer.material.color;
-        q = sa.a = s;
+        sa.a = s;
         this.magicpos5val.renderer.material.color = sa;
         yield return new UnityEngine.WaitForSeconds(0.75f);
-        if (this.scoreblink == fad)
+        if (this.scoreblink)
             this.StartCoroutine_Auto(this.pos5off());
         yield break;
     }
     public virtual System.Collections.IEnumerator pos5off()
     {
-        int x;
         int a;
         UnityEngine.Color y;
-        float w;
-        int t;
         int s;
         UnityEngine.Color sa;
-        float q;
-        a = x = 0;
+        a = 0;
         y = this.magicpos5name.renderer.material.color;
-        w = y.a = a;
+        y.a = a;
         this.magicpos5name.renderer.material.color = y;
-        s = t = 0;
+        s = 0;
         sa = this.magicpos5val.renderer.material.color;
-        q = sa.a = s;
+        sa.a = s;
         this.magicpos5val.renderer.material.color = sa;
         yield return new UnityEngine.WaitForSeconds(0.25f);
         this.StartCoroutine_Auto(this.pos5on());

@@ -25,7 +25,6 @@ public class highquick : MonoBehaviour {
 	/// a cycle is 0.75 s visible and 0.25 s hidden, one second in all.
 	/// </summary>
 	public IEnumerator pos1on() {
-		var fad=true;
 		var x = quickpos1name.renderer.material.color;
 		var a = 1;
 		x.a = a;
@@ -37,7 +36,7 @@ public class highquick : MonoBehaviour {
 		yield return new WaitForSeconds (0.75f);
 		// Only the visible phase checks scoreblink, so turning blinking off always leaves the row
 		// shown rather than hidden.
-		if(scoreblink == fad){ StartCoroutine(pos1off());}
+		if(scoreblink){ StartCoroutine(pos1off());}
 	
 	}
 	
@@ -62,7 +61,6 @@ public class highquick : MonoBehaviour {
 	/// Same blink cycle as pos1on, for row two.
 	/// </summary>
 	public IEnumerator pos2on() {
-		var fad=true;
 		var x = quickpos2name.renderer.material.color;
 		var a = 1;
 		x.a = a;
@@ -72,7 +70,7 @@ public class highquick : MonoBehaviour {
 		by.a = o;
 		quickpos2val.renderer.material.color = by;
 		yield return new WaitForSeconds (0.75f);
-		if(scoreblink == fad){ StartCoroutine(pos2off());}
+		if(scoreblink){ StartCoroutine(pos2off());}
 	}
 	
 	/// <summary>
@@ -95,7 +93,6 @@ public class highquick : MonoBehaviour {
 	/// Same blink cycle as pos1on, for row three.
 	/// </summary>
 	public IEnumerator pos3on() {
-		var fad=true;
 		var x = quickpos3name.renderer.material.color;
 		var a = 1;
 		x.a = a;
@@ -105,7 +102,7 @@ public class highquick : MonoBehaviour {
 		by.a = o;
 		quickpos3val.renderer.material.color = by;
 		yield return new WaitForSeconds (0.75f);
-		if(scoreblink == fad){ StartCoroutine(pos3off());}
+		if(scoreblink){ StartCoroutine(pos3off());}
 	}
 	
 	/// <summary>
@@ -128,7 +125,6 @@ public class highquick : MonoBehaviour {
 	/// Same blink cycle as pos1on, for row four.
 	/// </summary>
 	public IEnumerator pos4on() {
-		var fad=true;
 		var x = quickpos4name.renderer.material.color;
 		var a = 1;
 		x.a = a;
@@ -138,7 +134,7 @@ public class highquick : MonoBehaviour {
 		by.a = o;
 		quickpos4val.renderer.material.color = by;
 		yield return new WaitForSeconds (0.75f);
-		if(scoreblink == fad){ StartCoroutine(pos4off());}
+		if(scoreblink){ StartCoroutine(pos4off());}
 	}
 	
 	/// <summary>
@@ -161,7 +157,6 @@ public class highquick : MonoBehaviour {
 	/// Same blink cycle as pos1on, for row five.
 	/// </summary>
 	public IEnumerator pos5on() {
-		var fad=true;
 		var x = quickpos5name.renderer.material.color;
 		var a = 1;
 		x.a = a;
@@ -171,7 +166,7 @@ public class highquick : MonoBehaviour {
 		by.a = o;
 		quickpos5val.renderer.material.color = by;
 		yield return new WaitForSeconds (0.75f);
-		if(scoreblink == fad){ StartCoroutine(pos5off());}
+		if(scoreblink){ StartCoroutine(pos5off());}
 	}
 	
 	/// <summary>
