@@ -801,18 +801,18 @@ public partial class transition : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class TransitionSequenceStub : GenericGenerator<WaitForSeconds>
+	internal sealed partial class MainToBaseRevealSequence : GenericGenerator<WaitForSeconds>
 	{
 		internal transition Owner;
 
-		public TransitionSequenceStub(transition self_)
+		public MainToBaseRevealSequence(transition self_)
 		{
 			Owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new TransitionSequenceStubEnumerator(Owner);
+			return new MainToBaseRevealEnumerator(Owner);
 		}
 	}
 }

@@ -3,14 +3,14 @@ using UnityEngine;
 
 public partial class transition : UnityEngine.MonoBehaviour
 {
-    internal sealed partial class TransitionSequenceStub : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+    internal sealed partial class MainToBaseRevealSequence : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
     {
         /// <summary>
         /// This enumerator fades the transgomat overlay out from full opacity and restores the
         /// main, slot and panel cameras. The fields keep the colour work alive across yields.
         /// </summary>
         [System.Serializable]
-        internal sealed class TransitionSequenceStubEnumerator :
+        internal sealed class MainToBaseRevealEnumerator :
             Boo.Lang.GenericGeneratorEnumerator
                 <UnityEngine.WaitForSeconds>,
             System.Collections.IEnumerator
@@ -25,7 +25,7 @@ public partial class transition : UnityEngine.MonoBehaviour
             internal UnityEngine.Color BgFadeColor;
             internal transition owner;
 
-            public TransitionSequenceStubEnumerator(transition self_)
+            public MainToBaseRevealEnumerator(transition self_)
             {
                 owner = self_;
             }

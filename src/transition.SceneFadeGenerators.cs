@@ -5,12 +5,12 @@ using System.Collections;
 
 public partial class transition : MonoBehaviour
 {
-	internal sealed partial class EmptyTransitionGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed partial class FadeTransoutGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
-		internal sealed partial class EmptyTransitionEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>
+		internal sealed partial class FadeTransoutEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>
 		{
 			/// <summary>
-			/// Drives the empty transition: state 0 clears the overlay, states 2 and 3 fade toward
+			/// Steps the same fade as FadeTransout: state 0 clears the overlay, states 2 and 3 fade toward
 			/// "wof", states 4 and 5 fade toward "mainmenue", and state 1 means finished.
 			/// </summary>
 			public override bool MoveNext()
@@ -46,18 +46,18 @@ public partial class transition : MonoBehaviour
 				{
 					// Alpha rises by 0.02 every 0.04 s. Starting from 0, that takes about 50
 					// steps, roughly 2 s, to pass 1.
-					this.SecondCurrentAlpha = this.Owner.transbg.renderer.material.color.a + 0.02f;
-					this.SecondCurrentColor = this.Owner.transbg.renderer.material.color;
-					this.SecondCurrentColor.a = this.SecondCurrentAlpha;
-					this.Owner.transbg.renderer.material.color = this.SecondCurrentColor;
+					this.WofStepAlpha = this.Owner.transbg.renderer.material.color.a + 0.02f;
+					this.WofStepColor = this.Owner.transbg.renderer.material.color;
+					this.WofStepColor.a = this.WofStepAlpha;
+					this.Owner.transbg.renderer.material.color = this.WofStepColor;
 					// Once alpha overshoots, it is clamped back to 1 before the scene load is
 					// requested.
 					if (this.Owner.transbg.renderer.material.color.a > 1)
 					{
-						this.FinalAlphaValue = 1;
-						this.FinalColor = this.Owner.transbg.renderer.material.color;
-						this.FinalColor.a = this.FinalAlphaValue;
-						this.Owner.transbg.renderer.material.color = this.FinalColor;
+						this.WofEndAlpha = 1;
+						this.WofEndColor = this.Owner.transbg.renderer.material.color;
+						this.WofEndColor.a = this.WofEndAlpha;
+						this.Owner.transbg.renderer.material.color = this.WofEndColor;
 						Application.LoadLevel("wof");
 					}
 					return base.Yield(3, new WaitForSeconds(0.04f));
@@ -67,16 +67,16 @@ public partial class transition : MonoBehaviour
 				// so a level-5 fade stays in its own branch.
 				if ((this._state == 4 || (this._state != 5 && GameInit.level == 3)) && this.Owner.transbg.renderer.material.color.a < 1f)
 				{
-					this.StepAlphaAgain = this.Owner.transbg.renderer.material.color.a + 0.02f;
-					this.StepColorAgain = this.Owner.transbg.renderer.material.color;
-					this.StepColorAgain.a = this.StepAlphaAgain;
-					this.Owner.transbg.renderer.material.color = this.StepColorAgain;
+					this.PickStepAlpha = this.Owner.transbg.renderer.material.color.a + 0.02f;
+					this.PickStepColor = this.Owner.transbg.renderer.material.color;
+					this.PickStepColor.a = this.PickStepAlpha;
+					this.Owner.transbg.renderer.material.color = this.PickStepColor;
 					if (this.Owner.transbg.renderer.material.color.a > 1)
 					{
-						this.FinalAlphaAgain = 1;
-						this.FinalColorAgain = this.Owner.transbg.renderer.material.color;
-						this.FinalColorAgain.a = this.FinalAlphaAgain;
-						this.Owner.transbg.renderer.material.color = this.FinalColorAgain;
+						this.PickEndAlpha = 1;
+						this.PickEndColor = this.Owner.transbg.renderer.material.color;
+						this.PickEndColor.a = this.PickEndAlpha;
+						this.Owner.transbg.renderer.material.color = this.PickEndColor;
 						Application.LoadLevel("mainmenue");
 					}
 					return base.Yield(4, new WaitForSeconds(0.04f));
@@ -86,16 +86,16 @@ public partial class transition : MonoBehaviour
 				// s rate and also ends in "mainmenue".
 				if ((this._state == 5 || GameInit.level == 5) && this.Owner.transbg.renderer.material.color.a < 1f)
 				{
-					this.FourthCurrentAlpha = this.Owner.transbg.renderer.material.color.a + 0.02f;
-					this.FourthCurrentColor = this.Owner.transbg.renderer.material.color;
-					this.FourthCurrentColor.a = this.FourthCurrentAlpha;
-					this.Owner.transbg.renderer.material.color = this.FourthCurrentColor;
+					this.WallStepAlpha = this.Owner.transbg.renderer.material.color.a + 0.02f;
+					this.WallStepColor = this.Owner.transbg.renderer.material.color;
+					this.WallStepColor.a = this.WallStepAlpha;
+					this.Owner.transbg.renderer.material.color = this.WallStepColor;
 					if (this.Owner.transbg.renderer.material.color.a > 1)
 					{
-						this.FifthStartAlpha = 1;
-						this.FifthStartColor = this.Owner.transbg.renderer.material.color;
-						this.FifthStartColor.a = this.FifthStartAlpha;
-						this.Owner.transbg.renderer.material.color = this.FifthStartColor;
+						this.WallEndAlpha = 1;
+						this.WallEndColor = this.Owner.transbg.renderer.material.color;
+						this.WallEndColor.a = this.WallEndAlpha;
+						this.Owner.transbg.renderer.material.color = this.WallEndColor;
 						Application.LoadLevel("mainmenue");
 					}
 					return base.Yield(5, new WaitForSeconds(0.04f));
@@ -135,8 +135,8 @@ public partial class transition : MonoBehaviour
 
 			internal Color StepColor;
 
-			internal int FinalAlphaValue;
-			internal Color FinalColor;
+			internal int WofEndAlpha;
+			internal Color WofEndColor;
 			internal transition Owner;
 
 			public FadeInMainMenuEnumerator(transition self_)
@@ -191,10 +191,10 @@ public partial class transition : MonoBehaviour
 						this.Owner.initscript.maincamera.enabled = true;
 						this.Owner.initscript.featurecam.enabled = false;
 						this.Owner.StartCoroutine_Auto(this.Owner.transbase2mainp2());
-						this.FinalAlphaValue = 1;
-						this.FinalColor = this.Owner.transbg.renderer.material.color;
-						this.FinalColor.a = this.FinalAlphaValue;
-						this.Owner.transbg.renderer.material.color = this.FinalColor;
+						this.WofEndAlpha = 1;
+						this.WofEndColor = this.Owner.transbg.renderer.material.color;
+						this.WofEndColor.a = this.WofEndAlpha;
+						this.Owner.transbg.renderer.material.color = this.WofEndColor;
 						// Clearing helpaktiv lets the piece pick loops accept clicks again, since
 						// they ignore clicks while it is nonzero.
 						GameInit.helpaktiv = 0;

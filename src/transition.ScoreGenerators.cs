@@ -715,34 +715,34 @@ public partial class transition : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed partial class EmptyTransitionGenerator : GenericGenerator<WaitForSeconds>
+    internal sealed partial class FadeTransoutGenerator : GenericGenerator<WaitForSeconds>
     {
         internal transition Owner;
 
-        public EmptyTransitionGenerator(transition self_) { Owner = self_; }
+        public FadeTransoutGenerator(transition self_) { Owner = self_; }
 
-        public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() { return new EmptyTransitionEnumerator(Owner); }
+        public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() { return new FadeTransoutEnumerator(Owner); }
 
         [System.Serializable]
-        internal sealed partial class EmptyTransitionEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+        internal sealed partial class FadeTransoutEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
         {
             internal int ClearAlphaValue;
             internal Color ClearColor;
-            internal float SecondCurrentAlpha;
-            internal Color SecondCurrentColor;
-            internal int FinalAlphaValue;
-            internal Color FinalColor;
-            internal float StepAlphaAgain;
-            internal Color StepColorAgain;
-            internal int FinalAlphaAgain;
-            internal Color FinalColorAgain;
-            internal float FourthCurrentAlpha;
-            internal Color FourthCurrentColor;
-            internal int FifthStartAlpha;
-            internal Color FifthStartColor;
+            internal float WofStepAlpha;
+            internal Color WofStepColor;
+            internal int WofEndAlpha;
+            internal Color WofEndColor;
+            internal float PickStepAlpha;
+            internal Color PickStepColor;
+            internal int PickEndAlpha;
+            internal Color PickEndColor;
+            internal float WallStepAlpha;
+            internal Color WallStepColor;
+            internal int WallEndAlpha;
+            internal Color WallEndColor;
             internal transition Owner;
 
-            public EmptyTransitionEnumerator(transition self_) { Owner = self_; }
+            public FadeTransoutEnumerator(transition self_) { Owner = self_; }
         }
     }
 }
