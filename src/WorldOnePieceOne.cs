@@ -74,8 +74,6 @@ public class WorldOnePieceOne : MonoBehaviour
 			
 			internal Ray PickRay;
 			
-			internal int PickIndex;
-			
 			internal WorldOnePieceOne Owner;
 			
 			public PickLoopEnumerator(WorldOnePieceOne self_)
@@ -98,7 +96,6 @@ public class WorldOnePieceOne : MonoBehaviour
 				{
 					PickHit = default(RaycastHit);
 					PickRay = Owner.maincamera.ScreenPointToRay(Input.mousePosition);
-					PickIndex = 0;
 					if (Input.GetMouseButtonDown(0) && Physics.Raycast(PickRay, out PickHit) && PickHit.collider == Owner.symbolpick.collider && GameInit.inventorystate == 0 && GameInit.helpaktiv == 0)
 					{
 						Owner.symbchscript.dragvalw1p1();

@@ -74,8 +74,6 @@ public class WorldOnePieceThree : MonoBehaviour
 
 			internal Ray PickRay;
 
-			internal int PickIndex;
-
 			internal WorldOnePieceThree Owner;
 
 			public PickLoopEnumerator(WorldOnePieceThree self_)
@@ -98,7 +96,6 @@ public class WorldOnePieceThree : MonoBehaviour
 				{
 					this.PickHit = default(RaycastHit);
 					this.PickRay = this.Owner.maincamera.ScreenPointToRay(Input.mousePosition);
-					this.PickIndex = 0;
 					if (Input.GetMouseButtonDown(0) && Physics.Raycast(this.PickRay, out this.PickHit) && this.PickHit.collider == this.Owner.symbolpick.collider && GameInit.inventorystate == 0 && GameInit.helpaktiv == 0)
 					{
 						this.Owner.symbchscript.dragvalw1p3();

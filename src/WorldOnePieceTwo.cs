@@ -72,8 +72,6 @@ public class WorldOnePieceTwo : MonoBehaviour
 
 			internal Ray PickRay;
 
-			internal int PickIndex;
-
 			internal WorldOnePieceTwo Owner;
 
 			public PickLoopEnumerator(WorldOnePieceTwo self_)
@@ -96,7 +94,6 @@ public class WorldOnePieceTwo : MonoBehaviour
 				{
 					this.PickHit = default(RaycastHit);
 					this.PickRay = this.Owner.maincamera.ScreenPointToRay(Input.mousePosition);
-					this.PickIndex = 0;
 					if (Input.GetMouseButtonDown(0) && Physics.Raycast(this.PickRay, out this.PickHit) && this.PickHit.collider == this.Owner.symbolpick.collider && GameInit.inventorystate == 0 && GameInit.helpaktiv == 0)
 					{
 						this.Owner.symbchscript.dragvalw1p2();

@@ -148,7 +148,7 @@ public class walloffame : MonoBehaviour
 
 		GameInit.level = 5;
 
-		// The casactive object is shown only when some stored casual entry has a session number
+		// The casactive object is shown only when some stored casino entry has a session number
 		// above 5.
 		if (GameInit.casp1sessnr > 5 || GameInit.casp2sessnr > 5 || GameInit.casp3sessnr > 5 || GameInit.casp4sessnr > 5 || GameInit.casp5sessnr > 5)
 		{
