@@ -35,7 +35,7 @@ public class scarabpick : MonoBehaviour
 			
 		scarab.renderer.material.SetTextureOffset ("_MainTex", offset);
 		scarab.renderer.material.SetTextureScale ("_MainTex", size);
-		while (steps<5){
+		while (steps<uvAnimationTileX){
 			// The first step moves the offset to 0.2, so frame 0 is shown only by the initial
 			// offset set before the loop.
 			posx=posx+movex;
@@ -45,7 +45,7 @@ public class scarabpick : MonoBehaviour
 			steps=steps+1;
 			// On the fifth step posx has reached 1.0 after repeated float adds, so it is pinned to
 			// 0.8 to hold the last frame instead of wrapping to the first.
-			if (steps==5) {posx=0.8f; posy=1; offset = new Vector2(posx, posy); 
+			if (steps==uvAnimationTileX) {posx=0.8f; posy=1; offset = new Vector2(posx, posy); 
 			scarab.renderer.material.SetTextureOffset ("_MainTex", offset);
 			scarab.renderer.material.SetTextureScale ("_MainTex", size);}
 			yield return new WaitForSeconds(0.04f);}
